@@ -53,7 +53,7 @@ public class DragPlayer : MonoBehaviour {
 		ge = (GameEngine)otherGameObject.GetComponent(typeof(GameEngine));
 		// The move grid is sized rows by columns to match the battlefield, so every index used
 		// against battlefieldArray is also valid here.
-		possibilityArray = (Possibility[,])Array.CreateInstance(typeof(Possibility),ge.heightInRows, ge.widthInColums);
+		possibilityArray = (Possibility[,])Array.CreateInstance(typeof(Possibility),(int)ge.heightInRows, (int)ge.widthInColums);
 	}
 	
 	// interaction between gamer and game, some method from unity to call when you click on unity and not about escape, main menu, setting...

@@ -2047,7 +2047,7 @@ public class GameEngine : MonoBehaviour
           if (hit.collider == victoryBannerOFF.collider2D && gameEnd == activate && gameResult == "victory")
           {
             if (PlayerPrefs.GetInt("sounds") == 1)
-              GetComponent<ButtonSounds>().ClickSound();
+              GetComponent<b>().ClickSound();
 
             victoryBannerOFF.renderer.enabled = false;
             victoryBannerON.renderer.enabled = true;
@@ -2056,7 +2056,7 @@ public class GameEngine : MonoBehaviour
           if (hit.collider == defeatBannerOFF.collider2D && gameEnd == activate && gameResult == "defeat")
           {
             if (PlayerPrefs.GetInt("sounds") == 1)
-              GetComponent<ButtonSounds>().ClickSound();
+              GetComponent<b>().ClickSound();
 
             defeatBannerOFF.renderer.enabled = false;
             defeatBannerON.renderer.enabled = true;
@@ -2162,108 +2162,3 @@ public class GameEngine : MonoBehaviour
     }//end of MAIN
 	
 }//end of whole game
-
-
-//===========================BATTLEFIELD________ADDITIONAL_CLASSES_________
-
-//A R E A    O B J E C T.
-
-public class Area {
-	
-	public int posX;
-	public int posY;
-	/// <summary>
-	/// state is "Empty", "Player1" or "Player2". tag holds the unit kind, or "0" when the area is
-	/// empty.
-	/// </summary>
-	public string state;
-	public string tag;
-	
-	public Area() {}
-	
-	public Area (int x, int y, string s, string t) {
-		posX = x;
-		posY = y;
-		state = s;
-		tag = t;
-	}
-	
-}//end of Battlefield Partition Class
-
-
-//P L A Y E R    H O M E       O B J E C T S
-public class PlayerHome{
-	
-	public bool isFull;
-	public bool isAvailable;
-	
-	public int posX;
-	public int posY;
-	
-	public PlayerHome(){}
-	
-	public PlayerHome( bool isFull, bool isAvailable , int posX, int posY){
-		this.isFull = isFull;
-		this.isAvailable = isAvailable;
-		this.posX = posX;
-		this.posY = posY;
-	}
-	
-}//end of PlayerHome Class	
-
-//V A R I A B L E S   F O R   F I G H T
-public class VariablesForFight {
-	
-	public int startI;
-	public int startJ;
-	public int endI;
-	public int endJ;
-	public float attackX;
-	public float attackY;
-	
-	public string tag;
-	/// <summary>
-	/// Holds the loser codes that FightPart2 writes, such as "Player2defender" or "Player1Player2".
-	/// </summary>
-	public string looser;
-	
-	public bool endFight;
-	public bool isMine;
-	
-	public VariablesForFight (int startI, int startJ, int endI, int endJ,
-	                          float attackX, float attackY,
-	                          string tag, string looser, bool endFight, bool isMine){
-		
-		this.startI = startI;
-		this.startJ = startJ;
-		this.endI = endI;
-		this.endJ = endJ;
-		this.attackX = attackX;
-		this.attackY = attackY;
-		
-		this.tag = tag;
-		this.looser = looser;
-		this.endFight = endFight;
-		this.isMine = isMine;
-		
-	}
-	
-}//end of VariablesForFight Class
-
-//F O R     G L O S S Y    O B J E C T S
-public class WillGlossy{
-	
-	public bool glossy;
-	public bool clear;
-	public bool canAttack;
-	public int posX, posY;
-	
-	public int endI;
-	public int endJ;
-	
-	/// <summary>
-	/// The tag of the Player2 unit in the current fight, set in FightPart1.
-	/// </summary>
-	public string player2InFight;
-
-}

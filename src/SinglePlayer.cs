@@ -1767,7 +1767,7 @@ public class SinglePlayer : MonoBehaviour
 
     // Four rows because the computer's half of the board is rows 0..3; every placement loop in
     // SettingPcUnits indexes rows 0..3 only.
-    distanceToObjectArray = new int[4, ge.widthInColums];
+    distanceToObjectArray = new int[4, (int)ge.widthInColums];
 	}//main
 
 }
