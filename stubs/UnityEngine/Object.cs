@@ -153,18 +153,32 @@ namespace UnityEngine
         Vector3 scale = Vector3.one;
         Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
+        // The world position last set, kept exact while the parent stays where it was.
+        Vector3 world, parentAtSet, parentScaleAtSet;
 
         public Quaternion rotation = Quaternion.identity;
 
-        public Vector3 localPosition { get { return local; } set { local = value; } }
+        public Vector3 localPosition { get { return local; } set { local = value; parentScaleAtSet = Vector3.zero; } }
         public Vector3 localScale { get { return scale; } set { scale = value; } }
         public Vector3 lossyScale { get { return parentTransform == null ? scale : Vector3.Scale(parentTransform.lossyScale, scale); } }
 
         // World position: children follow their parent's position and scale.
         public Vector3 position
         {
-            get { return parentTransform == null ? local : parentTransform.position + Vector3.Scale(parentTransform.lossyScale, local); }
-            set { local = parentTransform == null ? value : Divide(value - parentTransform.position, parentTransform.lossyScale); }
+            get
+            {
+                if (parentTransform == null) return local;
+                Vector3 p = parentTransform.position, s = parentTransform.lossyScale;
+                return Same(p, parentAtSet) && Same(s, parentScaleAtSet) ? world : p + Vector3.Scale(s, local);
+            }
+            set
+            {
+                if (parentTransform == null) { local = value; return; }
+                world = value;
+                parentAtSet = parentTransform.position;
+                parentScaleAtSet = parentTransform.lossyScale;
+                local = Divide(value - parentAtSet, parentScaleAtSet);
+            }
         }
 
         // Setting the parent keeps the world position and scale.
@@ -182,6 +196,7 @@ namespace UnityEngine
             }
         }
 
+        static bool Same(Vector3 a, Vector3 b) { return a.x == b.x && a.y == b.y && a.z == b.z; }
         static Vector3 Divide(Vector3 a, Vector3 b) { return new Vector3(a.x / b.x, a.y / b.y, a.z / b.z); }
     }
 }

@@ -86,7 +86,7 @@ namespace UnityEngine
         // Clears the scene and builds the named level; Awake runs once all its objects exist.
         public static void LoadLevel(string name)
         {
-            foreach (GameObject g in scene) Destroyed(g);
+            foreach (GameObject g in scene.ToArray()) Destroyed(g);
             scene.Clear();
             routines.Clear();
             unstarted.Clear();
@@ -273,7 +273,7 @@ namespace UnityEngine
             foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
             {
                 Type t = f.FieldType;
-                if (f.GetValue(c) != null || !t.IsClass || t.IsArray || t.IsAbstract || typeof(Object).IsAssignableFrom(t) || !t.IsSerializable) continue;
+                if (f.GetValue(c) != null || !t.IsClass || t.IsArray || t.IsAbstract || typeof(Object).IsAssignableFrom(t) || !t.IsDefined(typeof(SerializableAttribute), false)) continue;
                 if (t == typeof(string)) f.SetValue(c, "");
                 else f.SetValue(c, t.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(t) : RuntimeHelpers.GetUninitializedObject(t));
             }
