@@ -70,7 +70,7 @@ public static class Levels
     {
         Rules rules = Script<Rules>("Rules");
         rules.audioSource = music;
-        rules.rules = Picture("rulesPage", 6, 30, 0, 0, 1);
+        rules.rules = Picture("rulesPage", 6, 30, 0, 0, 1, null, 1);
         GameObject[] back = Pair("backButton", 1, 1, 0, 0);
         rules.backButtonOFF = back[0];
         rules.backButtonON = back[1];

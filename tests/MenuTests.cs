@@ -83,4 +83,106 @@ public class MenuTests
             Assert.Contains("open: http://www.examplegames.example", play.Output);
         }
     }
+
+    [Fact]
+    public void SettingsSaveEachChoiceAtOnceAndHighlightIt()
+    {
+        using (Play play = new Play("SinglePlayerSettings"))
+        {
+            SinglePlayerSettings settings = play.Find<SinglePlayerSettings>();
+            play.Do("tap 323 550", "tap 323 458", "tap 414 367");
+            Assert.Equal("blue", PlayerPrefs.GetString("unitsColour"));
+            Assert.Equal(1, PlayerPrefs.GetInt("battleSize"));
+            Assert.Equal(3, PlayerPrefs.GetInt("difficulty"));
+            Assert.Equal(new[] { "redPlayerNormal", "bluePlayerActive", "level_1_Normal", "level_2_Active", "level_2_Normal", "level_3_Active" },
+                new[] { settings.redPlayerStyle, settings.bluePlayerStyle, settings.battleSize_1_Style, settings.battleSize_2_Style, settings.difficulty_2_Style, settings.difficulty_3_Style }
+                    .Select(style => style.normal.background.name));
+            play.Tap(settings.saveButtonOFF);
+            Assert.Equal("SinglePlayer", Runtime.LoadedLevel);
+        }
+    }
+
+    [Fact]
+    public void SettingsBackAndEscapeReturnToTheMainMenu()
+    {
+        using (Play play = new Play("SinglePlayerSettings", ("difficulty", 2)))
+        {
+            Assert.Equal("level_2_Active", play.Find<SinglePlayerSettings>().difficulty_2_Style.normal.background.name);
+            play.Tap(play.Object("backButtonOFF"));
+            Assert.Equal("MainMenu", Runtime.LoadedLevel);
+            Runtime.LoadLevel("SinglePlayerSettings");
+            play.Do("key escape");
+            Assert.Equal("MainMenu", Runtime.LoadedLevel);
+        }
+    }
+
+    [Fact]
+    public void RulesPageScrollsWithInertiaBetweenItsLimits()
+    {
+        using (Play play = new Play("Rules"))
+        {
+            Transform page = play.Object("rulesPage").transform;
+            Assert.Equal(5.15f, page.position.y, 3);
+            play.Do("drag 240 300 240 200");
+            Assert.Equal(5.15f, page.position.y, 3);
+            play.Do("drag 240 200 240 300");
+            float released = page.position.y;
+            Assert.True(released > 8);
+            play.Do("wait 0.5");
+            Assert.True(page.position.y > released);
+            play.Do("drag 240 100 240 700", "drag 240 100 240 700", "wait 1");
+            Assert.Equal(26.85f, page.position.y, 3);
+            play.Tap(play.Object("backButtonOFF"));
+            Assert.Equal("MainMenu", Runtime.LoadedLevel);
+            Runtime.LoadLevel("Rules");
+            play.Do("key escape");
+            Assert.Equal("MainMenu", Runtime.LoadedLevel);
+        }
+    }
+
+    [Fact]
+    public void OptionsSaveKeepsToggles()
+    {
+        using (Play play = new Play("Options"))
+        {
+            Options options = play.Find<Options>();
+            play.Tap(options.musicButtonOFF);
+            Assert.Equal(0, PlayerPrefs.GetInt("music"));
+            Assert.True(Play.Shown(options.musicButtonOFF) && !Play.Shown(options.musicButtonON));
+            play.Tap(options.soundsButtonOFF);
+            play.Tap(options.soundsButtonOFF);
+            play.Tap(options.soundsButtonOFF);
+            Assert.Equal(0, PlayerPrefs.GetInt("sounds"));
+            play.Tap(options.saveButtonOFF);
+            Assert.Equal("MainMenu", Runtime.LoadedLevel);
+            Assert.Equal(new[] { 0, 0 }, new[] { PlayerPrefs.GetInt("music"), PlayerPrefs.GetInt("sounds") });
+        }
+    }
+
+    [Fact]
+    public void OptionsBackPutsBackTheValuesFoundOnEntry()
+    {
+        using (Play play = new Play("Options", ("sounds", 0)))
+        {
+            Options options = play.Find<Options>();
+            play.Tap(options.musicButtonOFF);
+            play.Tap(options.soundsButtonOFF);
+            Assert.Equal(new[] { 0, 1 }, new[] { PlayerPrefs.GetInt("music"), PlayerPrefs.GetInt("sounds") });
+            play.Tap(options.backButtonOFF);
+            Assert.Equal("MainMenu", Runtime.LoadedLevel);
+            Assert.Equal(new[] { 1, 0 }, new[] { PlayerPrefs.GetInt("music"), PlayerPrefs.GetInt("sounds") });
+        }
+    }
+
+    [Fact]
+    public void OptionsLinkOpensItsAddressAndEscapeLeaves()
+    {
+        using (Play play = new Play("Options"))
+        {
+            play.Tap(play.Find<Options>().beltatraButtonOFF);
+            Assert.Contains("open: http://games.example/apps/", play.Output);
+            play.Do("key escape");
+            Assert.Equal("MainMenu", Runtime.LoadedLevel);
+        }
+    }
 }

@@ -91,6 +91,7 @@ namespace UnityEngine
             routines.Clear();
             unstarted.Clear();
             destroyQueue.Clear();
+            guiButtons.Clear();
             levelToLoad = null;
             QuitRequested = false;
             mouseTarget = null;
