@@ -449,7 +449,8 @@ public class UpperUnits : MonoBehaviour {
 								toDeleteList.Add( new Coordinates(toDelete.areaI, toDelete.areaJ+1, "M") );
 								if (toDelete.areaI - 1 >= 6) toDeleteList.Add( new Coordinates(toDelete.areaI-1, toDelete.areaJ+1, "M") );
 							}
-						
+						}
+						{
 							Coordinates del = null;
 							Coordinates poss = null;
 							// Drops every candidate whose row and column match an excluded cell.
