@@ -192,15 +192,16 @@ public static class Levels
         menu.anotherGameObject = engineObject;
         menu.upperMenuTexture = Picture("upperMenuTexture", 6, 5, 0, 0, -4, menuPanel, 0);
         menu.upperMenuFrame = Picture("upperMenuFrame", 6, 5, 0, 0, -5, menuPanel, 0);
-        menu.upperMenuTab = Picture("upperMenuTab", 1, 1, 0, 0, -6, menuPanel);
+        // The menu slides over the units panel, so its tab and buttons lie nearer the camera.
+        menu.upperMenuTab = Picture("upperMenuTab", 1, 1, 0, 0, -7, menuPanel);
         menu.upperMenuTab.AddComponent<BoxCollider2D>();
-        pair = Pair("newGameButton", 3, 1, 0, 0, menuPanel);
+        pair = Pair("newGameButton", 3, 1, 0, 0, menuPanel, -7);
         menu.newGameButtonOFF = pair[0];
         menu.newGameButtonON = pair[1];
-        pair = Pair("mainMenuButton", 3, 1, 0, 0, menuPanel);
+        pair = Pair("mainMenuButton", 3, 1, 0, 0, menuPanel, -7);
         menu.mainMenuButtonOFF = pair[0];
         menu.mainMenuButtonON = pair[1];
-        pair = Pair("exitButton", 3, 1, 0, 0, menuPanel);
+        pair = Pair("exitButton", 3, 1, 0, 0, menuPanel, -7);
         menu.exitButtonOFF = pair[0];
         menu.exitButtonON = pair[1];
     }

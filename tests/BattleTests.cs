@@ -157,6 +157,7 @@ public class BattleTests
             Assert.False(Play.Shown(ge.defeatBannerOFF));
             Assert.Contains("sound: victory", play.Output);
             Assert.False(play.Object("Music").GetComponent<AudioSource>().enabled);
+            Assert.False(play.Find<UpperMenu>().upperMenuTab.collider2D.enabled);
             play.Tap(ge.victoryBannerOFF);
             Assert.Equal("MainMenu", Runtime.LoadedLevel);
         }

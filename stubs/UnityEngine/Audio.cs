@@ -6,11 +6,13 @@ namespace UnityEngine
         public AudioClip(string name) { this.name = name; }
     }
 
-    // time advances while the source is enabled.
+    // time advances while the source is enabled; the volume stays between 0 and 1.
     public sealed class AudioSource : Behaviour
     {
-        public float volume = 1;
+        float level = 1;
         public float time;
+
+        public float volume { get { return level; } set { level = System.Math.Max(0, System.Math.Min(1, value)); } }
 
         public void PlayOneShot(AudioClip clip)
         {
