@@ -24,11 +24,10 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) { return !(a == b); }
         public override bool Equals(object other) { return other is Object o ? this == o : other == null && IsNull(this); }
         public override int GetHashCode() { return RuntimeHelpers.GetHashCode(this); }
-        public override string ToString() { return name; }
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            GameObject source = original as GameObject ?? ((Component)original).gameObject;
+            GameObject source = (GameObject)original;
             GameObject copy = new GameObject(source.name + "(Clone)");
             copy.tag = source.tag;
             copy.transform.localScale = source.transform.localScale;
@@ -36,7 +35,7 @@ namespace UnityEngine
             copy.transform.rotation = rotation;
             foreach (Component c in source.components)
                 if (!(c is Transform)) copy.Attach(c.CloneFor(copy));
-            return original is GameObject ? copy : (Object)copy.GetComponent(original.GetType());
+            return copy;
         }
 
         // Takes effect at the end of the frame.
@@ -158,7 +157,6 @@ namespace UnityEngine
 
         public Quaternion rotation = Quaternion.identity;
 
-        public Vector3 localPosition { get { return local; } set { local = value; parentScaleAtSet = Vector3.zero; } }
         public Vector3 localScale { get { return scale; } set { scale = value; } }
         public Vector3 lossyScale { get { return parentTransform == null ? scale : Vector3.Scale(parentTransform.lossyScale, scale); } }
 
