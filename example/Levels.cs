@@ -30,12 +30,7 @@ public static class Levels
 
         MainMenu menu = Script<MainMenu>("MainMenu");
         menu.audioSource = music;
-        GameObject[] facebook = Pair("facebookButton", 1, 1, 0, 0);
-        menu.facebookButtonOFF = facebook[0];
-        menu.facebookButtonON = facebook[1];
-        GameObject[] www = Pair("wwwButton", 1, 1, 0, 0);
-        menu.wwwButtonOFF = www[0];
-        menu.wwwButtonON = www[1];
+        Pairs(menu, 1, 1, null, -6, "facebookButton", "wwwButton");
 
         ScreenAdjusment background = new GameObject("Background").AddComponent<ScreenAdjusment>();
         background.fullScreenTexture = Picture("fullScreenTexture", 6, 10, 0, 0, 5);
@@ -57,13 +52,7 @@ public static class Levels
         settings.battlefieldText = Text("battlefieldText", "").gameObject;
         foreach (FieldInfo f in typeof(SinglePlayerSettings).GetFields())
             if (f.FieldType == typeof(Texture2D)) f.SetValue(settings, new Texture2D(100, 100) { name = f.Name });
-
-        GameObject[] back = Pair("backButton", 1, 1, 0, 0);
-        settings.backButtonOFF = back[0];
-        settings.backButtonON = back[1];
-        GameObject[] save = Pair("saveButton", 1, 1, 0, 0);
-        settings.saveButtonOFF = save[0];
-        settings.saveButtonON = save[1];
+        Pairs(settings, 1, 1, null, -6, "backButton", "saveButton");
     }
 
     static void Rules(GameObject music)
@@ -71,9 +60,7 @@ public static class Levels
         Rules rules = Script<Rules>("Rules");
         rules.audioSource = music;
         rules.rules = Picture("rulesPage", 6, 30, 0, 0, 1, null, 1);
-        GameObject[] back = Pair("backButton", 1, 1, 0, 0);
-        rules.backButtonOFF = back[0];
-        rules.backButtonON = back[1];
+        Pairs(rules, 1, 1, null, -6, "backButton");
 
         RulesBackground background = new GameObject("RulesBackground").AddComponent<RulesBackground>();
         background.rulesBackGround = Picture("rulesBackGround", 6, 10, 0, 0, 3);
@@ -88,21 +75,7 @@ public static class Levels
         options.audioSource = music;
         options.musicText = Text("musicText", "Music");
         options.soundsText = Text("soundsText", "Sounds");
-        GameObject[] pair = Pair("backButton", 1, 1, 0, 0);
-        options.backButtonOFF = pair[0];
-        options.backButtonON = pair[1];
-        pair = Pair("saveButton", 1, 1, 0, 0);
-        options.saveButtonOFF = pair[0];
-        options.saveButtonON = pair[1];
-        pair = Pair("musicButton", 1, 1, 0, 0);
-        options.musicButtonOFF = pair[0];
-        options.musicButtonON = pair[1];
-        pair = Pair("soundsButton", 1, 1, 0, 0);
-        options.soundsButtonOFF = pair[0];
-        options.soundsButtonON = pair[1];
-        pair = Pair("linkButton", 1, 1, 0, 0);
-        options.beltatraButtonOFF = pair[0];
-        options.beltatraButtonON = pair[1];
+        Pairs(options, 1, 1, null, -6, "backButton", "saveButton", "musicButton", "soundsButton", "beltatraButton");
     }
 
     static void SinglePlayer(GameObject music)
@@ -145,14 +118,9 @@ public static class Levels
         engine.left5 = Text("left5", "");
         engine.left6 = Text("left6", "");
         engine.leftM = Text("leftM", "");
-        GameObject[] banner = Pair("victoryBanner", 6, 2, 0, 0, null, -8);
-        engine.victoryBannerOFF = banner[0];
-        engine.victoryBannerON = banner[1];
-        banner[0].collider2D.enabled = false;
-        banner = Pair("defeatBanner", 6, 2, 0, 0, null, -8);
-        engine.defeatBannerOFF = banner[0];
-        engine.defeatBannerON = banner[1];
-        banner[0].collider2D.enabled = false;
+        Pairs(engine, 6, 2, null, -8, "victoryBanner", "defeatBanner");
+        engine.victoryBannerOFF.collider2D.enabled = false;
+        engine.defeatBannerOFF.collider2D.enabled = false;
         engine.pickUpUnit = new AudioClip("pickUpUnit");
         engine.placeUpUnit = new AudioClip("placeUpUnit");
         engine.electricalShock = new AudioClip("electricalShock");
@@ -180,12 +148,8 @@ public static class Levels
         // The home strip lies just under the open panel, clear of its tab, so that Random's clearing
         // (units below y 0) takes the units still at home.
         engine.home = Picture("home", 4.2f, 0.8f, 0, -0.3f, 4, unitsPanel);
-        GameObject[] pair = Pair("startButton", 3, 1, 0, 0);
-        units.startButtonOFF = pair[0];
-        units.startButtonON = pair[1];
-        pair = Pair("randomButton", 1, 1, 0, 0);
-        units.randomButtonOFF = pair[0];
-        units.randomButtonON = pair[1];
+        Pairs(units, 3, 1, null, -6, "startButton");
+        Pairs(units, 1, 1, null, -6, "randomButton");
 
         GameObject menuPanel = new GameObject("UpperMenu");
         UpperMenu menu = Script<UpperMenu>(menuPanel);
@@ -195,15 +159,7 @@ public static class Levels
         // The menu slides over the units panel, so its tab and buttons lie nearer the camera.
         menu.upperMenuTab = Picture("upperMenuTab", 1, 1, 0, 0, -7, menuPanel);
         menu.upperMenuTab.AddComponent<BoxCollider2D>();
-        pair = Pair("newGameButton", 3, 1, 0, 0, menuPanel, -7);
-        menu.newGameButtonOFF = pair[0];
-        menu.newGameButtonON = pair[1];
-        pair = Pair("mainMenuButton", 3, 1, 0, 0, menuPanel, -7);
-        menu.mainMenuButtonOFF = pair[0];
-        menu.mainMenuButtonON = pair[1];
-        pair = Pair("exitButton", 3, 1, 0, 0, menuPanel, -7);
-        menu.exitButtonOFF = pair[0];
-        menu.exitButtonON = pair[1];
+        Pairs(menu, 3, 1, menuPanel, -7, "newGameButton", "mainMenuButton", "exitButton");
     }
 
     // A level's script on its own object, with the click sound and its audio source.
@@ -235,14 +191,19 @@ public static class Levels
         return picture;
     }
 
-    // A sprite button: the OFF look carries the collider, the ON look shows while pressed.
-    static GameObject[] Pair(string name, float width, float height, float x, float y, GameObject parent = null, float z = -6)
+    // Sprite buttons for the script's NAMEOFF and NAMEON fields: the OFF look carries the
+    // collider, the ON look shows while pressed.
+    static void Pairs(object script, float width, float height, GameObject parent, float z, params string[] names)
     {
-        GameObject off = Picture(name + "OFF", width, height, x, y, z, parent);
-        off.AddComponent<BoxCollider2D>();
-        GameObject on = Picture(name + "ON", width, height, x, y, z, parent);
-        on.renderer.enabled = false;
-        return new[] { off, on };
+        foreach (string name in names)
+        {
+            GameObject off = Picture(name + "OFF", width, height, 0, 0, z, parent);
+            off.AddComponent<BoxCollider2D>();
+            GameObject on = Picture(name + "ON", width, height, 0, 0, z, parent);
+            on.renderer.enabled = false;
+            script.GetType().GetField(name + "OFF").SetValue(script, off);
+            script.GetType().GetField(name + "ON").SetValue(script, on);
+        }
     }
 
     static GUIText Text(string name, string text)
