@@ -437,7 +437,7 @@ public class SinglePlayer : MonoBehaviour
 							canPutOne = false;
 						if (objectCoordinates.areaI < 4 && objectCoordinates.areaJ > 0   && ge.battlefieldArray[objectCoordinates.areaI + 1,objectCoordinates.areaJ - 1].tag == "1")
 							canPutOne = false;
-						if (objectCoordinates.areaJ < 7 && ge.battlefieldArray[objectCoordinates.areaI + 1,objectCoordinates.areaJ].tag == "1")
+						if (objectCoordinates.areaI < 4 && ge.battlefieldArray[objectCoordinates.areaI + 1,objectCoordinates.areaJ].tag == "1")
 							canPutOne = false;
 						if (objectCoordinates.areaI < 4 && objectCoordinates.areaJ < 7  && ge.battlefieldArray[objectCoordinates.areaI + 1,objectCoordinates.areaJ + 1].tag == "1")
 							canPutOne = false;
