@@ -108,16 +108,8 @@ public static class Levels
         engine.redOFF = Picture("redOFF", 1, 1, 0, 0, 10);
         engine.blueON = Picture("blueON", 1, 1, 0, 0, 10);
         engine.blueOFF = Picture("blueOFF", 1, 1, 0, 0, 10);
-        engine.scorePlayer1 = Text("scorePlayer1", "0");
-        engine.scorePlayer2 = Text("scorePlayer2", "0");
-        engine.leftT = Text("leftT", "");
-        engine.left1 = Text("left1", "");
-        engine.left2 = Text("left2", "");
-        engine.left3 = Text("left3", "");
-        engine.left4 = Text("left4", "");
-        engine.left5 = Text("left5", "");
-        engine.left6 = Text("left6", "");
-        engine.leftM = Text("leftM", "");
+        foreach (FieldInfo f in typeof(GameEngine).GetFields())
+            if (f.FieldType == typeof(GUIText)) f.SetValue(engine, Text(f.Name, f.Name.StartsWith("score") ? "0" : ""));
         Pairs(engine, 6, 2, null, -8, "victoryBanner", "defeatBanner");
         engine.victoryBannerOFF.collider2D.enabled = false;
         engine.defeatBannerOFF.collider2D.enabled = false;
@@ -134,7 +126,7 @@ public static class Levels
         engine.red_M = Prefab("red_M");
         engine.blue_M = Prefab("blue_M");
         foreach (FieldInfo f in typeof(Animations).GetFields())
-            if (f.FieldType == typeof(GameObject) && f.GetValue(animations) == null) f.SetValue(animations, Prefab(f.Name));
+            if (f.FieldType == typeof(GameObject) && f.Name != "upperUnitsPlace" && f.GetValue(animations) == null) f.SetValue(animations, Prefab(f.Name));
 
         GameObject unitsPanel = new GameObject("UpperUnits");
         UpperUnits units = Script<UpperUnits>(unitsPanel);
