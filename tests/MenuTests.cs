@@ -36,6 +36,7 @@ public class MenuTests
     {
         using (Play play = new Play("MainMenu"))
         {
+            Assert.True(play.Object("Music").GetComponent<AudioSource>().enabled);
             play.Do("tap 240 267");
             Assert.Contains("sound: click", play.Output);
             Assert.Equal("MainMenu", Runtime.LoadedLevel);
