@@ -1273,12 +1273,12 @@ public class SinglePlayer : MonoBehaviour
                                                                 //it has to be increment, because the area behind 'M' Tank
                                                                 newMove = new NewMove(objectCompare.player2I, objectCompare.player2J, objectCompare.player2I, objectCoordinates.areaJ + 1, objectCoordinates.tag);
 
-                                                                foundMove = true;
+                                                                foundMove = ge.battlefieldArray[objectCompare.player2I, objectCoordinates.areaJ + 1].state != "Player2"; // not onto its own unit
 
                                                             } else {
                                                                 newMove = new NewMove(objectCompare.player2I, objectCompare.player2J, objectCompare.player2I, objectCoordinates.areaJ - 1, objectCoordinates.tag);
 
-                                                                foundMove = true;
+                                                                foundMove = ge.battlefieldArray[objectCompare.player2I, objectCoordinates.areaJ - 1].state != "Player2"; // not onto its own unit
                                                             }
                                                         }
                                                     }
@@ -1393,12 +1393,12 @@ public class SinglePlayer : MonoBehaviour
                                                                 //it has to be increment, because the area is behind 'M'
                                                                 newMove = new NewMove(objectCompare.player2I, objectCompare.player2J, objectCompare.player2I, objectCoordinates.areaJ + 1, objectCoordinates.tag);
 
-                                                                foundMove = true;
+                                                                foundMove = ge.battlefieldArray[objectCompare.player2I, objectCoordinates.areaJ + 1].state != "Player2"; // not onto its own unit
                                                             } else {
                                                                 //go left from M
                                                                 newMove = new NewMove(objectCompare.player2I, objectCompare.player2J, objectCompare.player2I, objectCoordinates.areaJ - 1, objectCoordinates.tag);
 
-                                                                foundMove = true;
+                                                                foundMove = ge.battlefieldArray[objectCompare.player2I, objectCoordinates.areaJ - 1].state != "Player2"; // not onto its own unit
                                                             }
                                                         }
                                                     }
@@ -1500,12 +1500,12 @@ public class SinglePlayer : MonoBehaviour
                                                                 //it has to be increment, because the area is behind 'M'
                                                                 newMove = new NewMove(objectCompare.player2I, objectCompare.player2J, objectCompare.player2I, objectCoordinates.areaJ + 1, objectCoordinates.tag);
 
-                                                                foundMove = true;
+                                                                foundMove = ge.battlefieldArray[objectCompare.player2I, objectCoordinates.areaJ + 1].state != "Player2"; // not onto its own unit
                                                             } else {
                                                                 //go left from M
                                                                 newMove = new NewMove(objectCompare.player2I, objectCompare.player2J, objectCompare.player2I, objectCoordinates.areaJ - 1, objectCoordinates.tag);
 
-                                                                foundMove = true;
+                                                                foundMove = ge.battlefieldArray[objectCompare.player2I, objectCoordinates.areaJ - 1].state != "Player2"; // not onto its own unit
                                                             }
                                                         }
                                                     }
@@ -1567,13 +1567,17 @@ public class SinglePlayer : MonoBehaviour
 
                 if (moveListOrRandom >= 81) {
                     foundMove = false;
+                    bool randomMoveListFilled = false;
+                    ArrayList otherUnitsList = new ArrayList();
                     // Random fallback: gather computer pieces (not 'T' or 'M') that could step
                     // closer to the player's treasure. Then pick one and try its down, left and
                     // right moves onto empty or player cells. A piece with no such move is dropped
-                    // and another is drawn.
+                    // and another is drawn. When no piece can step closer, all of them are
+                    // gathered; when none is left, no move is made this turn.
                     while (!foundMove) {
 
-                        if (randomMoveList.Count == 0) {
+                        if (randomMoveList.Count == 0 && !randomMoveListFilled) {
+                            randomMoveListFilled = true;
                             for (int i = 0; i < ge.heightInRows; i++)
                                 for (int j = 0; j < ge.widthInColums; j++)
                                     if (ge.battlefieldArray[i, j].state == "Player2"
@@ -1585,12 +1589,14 @@ public class SinglePlayer : MonoBehaviour
 
                                         if (attackPossibilityCounter > 0)
                                             randomMoveList.Add(objectCoordinates);
+                                        else
+                                            otherUnitsList.Add(objectCoordinates);
 
 
                                     }
+                            if (randomMoveList.Count == 0) randomMoveList.AddRange(otherUnitsList);
                         }
-                        // If no piece qualified, randomMoveList is empty and this index is -1 or
-                        // 0, and the cast that follows has no element to read.
+                        if (randomMoveList.Count == 0) break;
                         int positionInTable = localVariable.MyRandom(0, randomMoveList.Count - 1);
 
                         localVariable.objectCoordinates = (Coordinates)randomMoveList[positionInTable];
@@ -1643,7 +1649,7 @@ public class SinglePlayer : MonoBehaviour
 
             // The board array is updated here, before the animation runs. The start cell keeps its
             // tag, which is still read below to find the sprite.
-            if (ge.battlefieldArray[newMove.stopI, newMove.stopJ].state == "Empty") {
+            if (foundMove && ge.battlefieldArray[newMove.stopI, newMove.stopJ].state == "Empty") {
                 //move
 
                 ge.battlefieldArray[newMove.startI, newMove.startJ].state = "Empty";
@@ -1671,7 +1677,7 @@ public class SinglePlayer : MonoBehaviour
                 ge.startFlowPlayer2 = true;
 
             }
-            if (ge.battlefieldArray[newMove.stopI, newMove.stopJ].state == "Player1") {
+            if (foundMove && ge.battlefieldArray[newMove.stopI, newMove.stopJ].state == "Player1") {
                 //attack
 
                 print("WYNIK: atak z pola   " + newMove.startI + " " + newMove.startJ + "   na pole   " + newMove.stopI + " " + newMove.stopJ);

@@ -41,6 +41,28 @@ public class BattleTests
         return ge;
     }
 
+    // Leaves the computer only the ranked units given as (rank, row, column), each taken with its
+    // sprite from where it was laid out; a mine given is moved the same way, and its other mines
+    // and its treasure stay where they are.
+    static void Rearrange(GameEngine ge, params (string tag, int i, int j)[] units)
+    {
+        List<(Area cell, GameObject sprite)> pieces = Cells(ge, "Player2").Select(a => (a, Runtime.Objects.First(g => g.tag == a.tag && Play.At(g) == Play.At(a)))).ToList();
+        pieces.ForEach(piece => piece.cell.state = "Empty");
+        foreach ((string tag, int i, int j) in units)
+        {
+            (Area cell, GameObject sprite) piece = pieces.First(p => p.cell.tag == tag);
+            pieces.Remove(piece);
+            Area cell = ge.battlefieldArray[i, j];
+            cell.state = "Player2";
+            cell.tag = tag;
+            Vector3 at = Camera.main.ScreenToWorldPoint(new Vector3(cell.posX, cell.posY, ge.zLie));
+            piece.sprite.transform.position = new Vector3(at.x, at.y, piece.sprite.transform.position.z);
+        }
+        foreach ((Area cell, GameObject sprite) in pieces)
+            if (cell.tag == "T" || cell.tag == "M") cell.state = "Player2";
+            else Object.Destroy(sprite);
+    }
+
     [Fact]
     public void ArmiesAreLaidOutForTheBattleSize()
     {
@@ -121,6 +143,41 @@ public class BattleTests
             Assert.Equal(1, System.Math.Abs(left.posX - arrived.posX) / 54 + System.Math.Abs(left.posY - arrived.posY) / 54);
             Assert.Contains(Runtime.Objects, g => g.tag == arrived.tag && Play.At(g) == Play.At(arrived));
         }
+    }
+
+    [Fact]
+    public void ComputerWithNoStepTowardTheTreasureStillMovesAUnit()
+    {
+        using (Play play = Battle())
+        {
+            // The player's treasure at (6, 0) beside a full row 6; the computer's one ranked unit
+            // below it at (7, 0) can only step away from it, right or down.
+            GameEngine ge = Deploy(play, "T", "M", "M", "M", "M", "3", "3", "3");
+            Rearrange(ge, ("4", 7, 0));
+            play.Do("drag " + Play.At(ge.battlefieldArray[9, 7]) + " " + Play.At(ge.battlefieldArray[8, 7]), "wait 2");
+            Assert.Equal("Player1", ge.currentMove);
+            Assert.Equal("Empty", ge.battlefieldArray[7, 0].state);
+            Area arrived = new[] { ge.battlefieldArray[7, 1], ge.battlefieldArray[8, 0] }.Single(a => a.state == "Player2");
+            Assert.Contains(Runtime.Objects, g => g.tag == "4" && Play.At(g) == Play.At(arrived));
+            Assert.DoesNotContain(play.Output, line => line.StartsWith("exception"));
+        }
+    }
+
+    [Fact]
+    public void ComputerDoesNotStepSidewaysOntoItsOwnUnit()
+    {
+        // The computer's 5 at (5, 3) goes for the player's 4 past the player's mine below it; the
+        // sideways step it then looks at, (5, 2), holds its own mine. The targeted search, which
+        // takes that step, runs on most turns, so a few games are played.
+        for (int game = 0; game < 4; game++)
+            using (Play play = Battle(difficulty: 3))
+            {
+                GameEngine ge = Deploy(play, "T", "2", "3", "M", "4");
+                Rearrange(ge, ("M", 5, 2), ("5", 5, 3));
+                play.Do("drag " + Play.At(ge.battlefieldArray[6, 4]) + " " + Play.At(ge.battlefieldArray[6, 5]), "wait 4");
+                Assert.Equal("Player1", ge.currentMove);
+                Assert.DoesNotContain(play.Output, line => line.StartsWith("exception"));
+            }
     }
 
     [Fact]
