@@ -18,13 +18,14 @@ namespace UnityEngine
 
     public static class GUI
     {
-        // True on the frame a tap ends inside the rectangle (GUI pixels, y from the top).
+        // True on the frame a touch that began inside the rectangle ends inside it (GUI pixels, y
+        // from the top).
         public static bool Button(Rect position, string text, GUIStyle style)
         {
             Runtime.guiButtons.Add(new Runtime.GuiButton { rect = position, style = style });
-            if (!Runtime.touch.HasValue || Runtime.touch.Value.phase != TouchPhase.Ended) return false;
-            Vector2 p = Runtime.touch.Value.position;
-            return position.Contains(new Vector2(p.x, Screen.height - p.y));
+            if (!Runtime.touch.HasValue || Runtime.touch.Value.phase != TouchPhase.Ended || !Runtime.touchStart.HasValue) return false;
+            Vector2 p = Runtime.touch.Value.position, s = Runtime.touchStart.Value;
+            return position.Contains(new Vector2(p.x, Screen.height - p.y)) && position.Contains(new Vector2(s.x, Screen.height - s.y));
         }
     }
 

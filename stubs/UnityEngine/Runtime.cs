@@ -53,6 +53,7 @@ namespace UnityEngine
         internal static string levelToLoad;
         internal static double time;
         internal static Touch? touch;
+        internal static Vector2? touchStart;
         internal static Vector3 mousePosition;
         internal static KeyCode keyDown;
 
@@ -96,6 +97,7 @@ namespace UnityEngine
             QuitRequested = false;
             mouseTarget = null;
             touch = null;
+            touchStart = null;
             LoadedLevel = name;
             Print("level: " + name);
             loading = true;
@@ -157,6 +159,7 @@ namespace UnityEngine
             mousePosition = new Vector3(t.position.x, t.position.y, 0);
             if (t.phase == TouchPhase.Began)
             {
+                touchStart = t.position;
                 mouseTarget = ObjectUnder(t.position);
                 if (mouseTarget) mouseTarget.SendMessage("OnMouseDown");
             }
