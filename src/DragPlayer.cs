@@ -234,17 +234,17 @@ public class DragPlayer : MonoBehaviour {
 			if (ge.preparationState==false) { 
 				if (ge.currentMove == "Player1") {
 					theSamePosition=false;
-					// When a Player1 unit lands on or before the treasure row, its entry in
-					// moveList is replaced. The entry for the start cell is removed first and the
-					// new cell is added, so each unit has at most one entry.
-					if(endI<=ge.player1Treasure.areaI) { // safe coordinates when unit came to the player1 side
-						for (int i=0; i<ge.moveList.Count; i++) { // delete units and coordinates
-							_object = ((Coordinates)ge.moveList[i]);
-							if (_object.areaI==startI && _object.areaJ==startJ) {
-								ge.moveList.RemoveAt(i);
-								break;
-							}
+					// The unit's entry for the start cell is removed on every move, and the new
+					// cell is added when it lands on or before the treasure row, so each unit has
+					// at most one entry.
+					for (int i=0; i<ge.moveList.Count; i++) { // delete units and coordinates
+						_object = ((Coordinates)ge.moveList[i]);
+						if (_object.areaI==startI && _object.areaJ==startJ) {
+							ge.moveList.RemoveAt(i);
+							break;
 						}
+					}
+					if(endI<=ge.player1Treasure.areaI) { // safe coordinates when unit came to the player1 side
 						ge.moveList.Add(new Coordinates(endI, endJ, ge.battlefieldArray[startI, startJ].tag));
 					}
 				}
@@ -797,7 +797,7 @@ public class DragPlayer : MonoBehaviour {
 
 		if (startFlowPlayer2==true) { 
 			if (!startFlowPlayer2EndFight) FlowToPositionPlayer2(start, stop, ge.player2ForMove.@object);
-			else FlowToPosition(start, stop, ge.attackerObject); 
+			else FlowToPositionPlayer2(start, stop, ge.attackerObject); 
 	
  		}
 		if (startFlowPlayer2==false && endFlowPlayer2==true) { // temporary lie while player1 is attacking

@@ -414,14 +414,20 @@ public class Options : MonoBehaviour {
 					saveButtonON.renderer.enabled	= false;
 				}
 				
-				// Only a release over the same button acts; a press that ends elsewhere does
-				// nothing, and the ON sprite is not reset in that case.
+				// Only a release over the same button acts; a press that ends elsewhere only
+				// puts back the OFF sprite.
 				if(hit.collider==beltatraButtonOFF.collider2D)
 				{						
 					beltatraButtonOFF.renderer.enabled	= true;
 					beltatraButtonON.renderer.enabled	= false;
 					
 					Application.OpenURL("http://games.example/apps/");
+				}
+				
+				if(hit.collider!=beltatraButtonOFF.collider2D)
+				{
+					beltatraButtonOFF.renderer.enabled	= true;
+					beltatraButtonON.renderer.enabled	= false;
 				}
 			}
 		}

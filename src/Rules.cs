@@ -142,7 +142,7 @@ public class Rules : MonoBehaviour
 				// and startPositionY; a step that would cross a limit is dropped.
 				if (rules.transform.position.y + touchDeltaPosition / dragSpeed > stopPositionY)
 				if (rules.transform.position.y + touchDeltaPosition / dragSpeed < startPositionY)
-				rules.transform.position = rules.transform.position + (Vector3)new Vector2 (rules.transform.position.x, touchDeltaPosition / dragSpeed);
+				rules.transform.position = rules.transform.position + (Vector3)new Vector2 (0, touchDeltaPosition / dragSpeed);
 			}
 		
 		if (Input.touchCount > 0)
@@ -169,7 +169,7 @@ public class Rules : MonoBehaviour
 				touchDeltaPosition += endSpeed;
 			if (rules.transform.position.y + touchDeltaPosition / dragSpeed > stopPositionY
 				&& rules.transform.position.y + touchDeltaPosition / dragSpeed < startPositionY) {
-				rules.transform.position = rules.transform.position + (Vector3)new Vector2 (rules.transform.position.x, touchDeltaPosition / dragSpeed);
+				rules.transform.position = rules.transform.position + (Vector3)new Vector2 (0, touchDeltaPosition / dragSpeed);
 				if (Mathf.Abs (touchDeltaPosition) < 1.1f)
 				endOfMove = false;
 			} else {

@@ -1049,6 +1049,7 @@ public class SinglePlayer : MonoBehaviour
                                     attackOrDefense = localVariable.MyRandom(0, 1);
                                     nearestPlayer1 = objectCoordinates;
                                     nearestPlayer2 = new Coordinates(iD, jD, ge.battlefieldArray[iD, jD].tag);
+                                    objectCompare = new UnitsCompare(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer1.tag, nearestPlayer2.areaI, nearestPlayer2.areaJ, nearestPlayer2.tag);
 
                                     if (distanceToEnemy == theSmallestDistanceAttack) {
 
@@ -1059,9 +1060,6 @@ public class SinglePlayer : MonoBehaviour
                                             //get surroundings for a "Player2" with new positions for "Player1"
                                             localVariable.CheckSurroundings(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer2.areaI, nearestPlayer2.areaJ, false);
 
-                                            // These branches add objectCompare without rebuilding
-                                            // it, so they add whatever pair was last assigned to
-                                            // it.
                                             if (attackPossibilityCounter > 0)
                                                 attackList.Add(objectCompare);
 
@@ -1075,7 +1073,6 @@ public class SinglePlayer : MonoBehaviour
                                             //attack above current, e.g. soldiers / '1'
                                             nearestPlayer2Num = System.Int32.Parse(nearestPlayer2.tag);
                                             nearestPlayer1Num = System.Int32.Parse(nearestPlayer1.tag);
-                                            objectCompare = new UnitsCompare(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer1.tag, nearestPlayer2.areaI, nearestPlayer2.areaJ, nearestPlayer2.tag);
 
                                             // Only pieces level with or above the target are
                                             // considered: the code never moves a piece back up
@@ -1125,7 +1122,6 @@ public class SinglePlayer : MonoBehaviour
                                             //attack above current, e.g. soldiers
                                             nearestPlayer2Num = System.Int32.Parse(nearestPlayer2.tag);
                                             nearestPlayer1Num = System.Int32.Parse(nearestPlayer1.tag);
-                                            objectCompare = new UnitsCompare(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer1.tag, nearestPlayer2.areaI, nearestPlayer2.areaJ, nearestPlayer2.tag);
 
                                             if (nearestPlayer2Num == nearestPlayer1Num && nearestPlayer2.areaI <= nearestPlayer1.areaI && attackOrDefense == 1) {
 

@@ -124,6 +124,7 @@ public class MenuTests
         {
             Transform page = play.Object("rulesPage").transform;
             Assert.Equal(5.15f, page.position.y, 3);
+            page.position = new Vector3(0.5f, page.position.y, page.position.z);
             play.Do("drag 240 300 240 200");
             Assert.Equal(5.15f, page.position.y, 3);
             play.Do("drag 240 200 240 300");
@@ -133,6 +134,7 @@ public class MenuTests
             Assert.True(page.position.y > released);
             play.Do("drag 240 100 240 700", "drag 240 100 240 700", "wait 1");
             Assert.Equal(26.85f, page.position.y, 3);
+            Assert.Equal(0.5f, page.position.x);
             play.Tap(play.Object("backButtonOFF"));
             Assert.Equal("MainMenu", Runtime.LoadedLevel);
             Runtime.LoadLevel("Rules");
