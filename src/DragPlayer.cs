@@ -234,17 +234,17 @@ public class DragPlayer : MonoBehaviour {
 			if (ge.preparationState==false) { 
 				if (ge.currentMove == "Player1") {
 					theSamePosition=false;
-					// The unit's entry for the start cell is removed on every move, and the new
-					// cell is added when it lands on or before the treasure row, so each unit has
-					// at most one entry.
-					for (int i=0; i<ge.moveList.Count; i++) { // delete units and coordinates
-						_object = ((Coordinates)ge.moveList[i]);
-						if (_object.areaI==startI && _object.areaJ==startJ) {
-							ge.moveList.RemoveAt(i);
-							break;
-						}
-					}
+					// When a Player1 unit lands on or before the treasure row, its entry in
+					// moveList is replaced. The entry for the start cell is removed first and the
+					// new cell is added, so each unit has at most one entry.
 					if(endI<=ge.player1Treasure.areaI) { // safe coordinates when unit came to the player1 side
+						for (int i=0; i<ge.moveList.Count; i++) { // delete units and coordinates
+							_object = ((Coordinates)ge.moveList[i]);
+							if (_object.areaI==startI && _object.areaJ==startJ) {
+								ge.moveList.RemoveAt(i);
+								break;
+							}
+						}
 						ge.moveList.Add(new Coordinates(endI, endJ, ge.battlefieldArray[startI, startJ].tag));
 					}
 				}
