@@ -86,7 +86,7 @@ public static class Levels
         GameplaySounds sounds = engineObject.AddComponent<GameplaySounds>();
         EndGameSounds endSounds = engineObject.AddComponent<EndGameSounds>();
         Animations animations = engineObject.AddComponent<Animations>();
-        engineObject.AddComponent<b>().clickSound = new AudioClip("click");
+        engineObject.AddComponent<ClickSounds>().clickSound = new AudioClip("click");
         engineObject.AddComponent<AudioSource>();
 
         computer.otherGameObject = engineObject;
@@ -160,7 +160,7 @@ public static class Levels
     static T Script<T>(GameObject owner) where T : MonoBehaviour
     {
         T script = owner.AddComponent<T>();
-        owner.AddComponent<b>().clickSound = new AudioClip("click");
+        owner.AddComponent<ClickSounds>().clickSound = new AudioClip("click");
         owner.AddComponent<AudioSource>();
         foreach (FieldInfo f in typeof(T).GetFields())
             if (f.FieldType == typeof(GUIStyle)) ((GUIStyle)f.GetValue(script)).name = f.Name;

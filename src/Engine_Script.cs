@@ -2047,7 +2047,7 @@ public class GameEngine : MonoBehaviour
           if (hit.collider == victoryBannerOFF.collider2D && gameEnd == activate && gameResult == "victory")
           {
             if (PlayerPrefs.GetInt("sounds") == 1)
-              GetComponent<b>().ClickSound();
+              GetComponent<ClickSounds>().ClickSound();
 
             victoryBannerOFF.renderer.enabled = false;
             victoryBannerON.renderer.enabled = true;
@@ -2056,7 +2056,7 @@ public class GameEngine : MonoBehaviour
           if (hit.collider == defeatBannerOFF.collider2D && gameEnd == activate && gameResult == "defeat")
           {
             if (PlayerPrefs.GetInt("sounds") == 1)
-              GetComponent<b>().ClickSound();
+              GetComponent<ClickSounds>().ClickSound();
 
             defeatBannerOFF.renderer.enabled = false;
             defeatBannerON.renderer.enabled = true;

@@ -200,7 +200,7 @@ public class MainMenu : MonoBehaviour
 		{
 			if (PlayerPrefs.GetInt("sounds") == 1)
 			{
-				((b)GetComponent(typeof(b))).ClickSound();
+				GetComponent<ClickSounds>().ClickSound();
 				yield return new WaitForSeconds(0.2f);
 			}
 			Application.LoadLevel("SinglePlayerSettings");
@@ -209,7 +209,7 @@ public class MainMenu : MonoBehaviour
 		{
 			if (PlayerPrefs.GetInt("sounds") == 1)
 			{
-				((b)GetComponent(typeof(b))).ClickSound();
+				GetComponent<ClickSounds>().ClickSound();
 				yield return new WaitForSeconds(0.2f);
 			}
 			Application.LoadLevel("Rules");
@@ -218,7 +218,7 @@ public class MainMenu : MonoBehaviour
 		{
 			if (PlayerPrefs.GetInt("sounds") == 1)
 			{
-				((b)GetComponent(typeof(b))).ClickSound();
+				GetComponent<ClickSounds>().ClickSound();
 				yield return new WaitForSeconds(0.2f);
 			}
 			Application.LoadLevel("Options");
@@ -227,7 +227,7 @@ public class MainMenu : MonoBehaviour
 		{
 			if (PlayerPrefs.GetInt("sounds") == 1)
 			{
-				((b)GetComponent(typeof(b))).ClickSound();
+				GetComponent<ClickSounds>().ClickSound();
 				yield return new WaitForSeconds(0.2f);
 			}
 			Application.Quit();
@@ -259,13 +259,13 @@ public class MainMenu : MonoBehaviour
 				// on release.
 				if (hit.collider == facebookButtonOFF.collider2D)
 				{
-					if (PlayerPrefs.GetInt("sounds") == 1) ((b)GetComponent(typeof(b))).ClickSound();
+					if (PlayerPrefs.GetInt("sounds") == 1) GetComponent<ClickSounds>().ClickSound();
 					facebookButtonOFF.renderer.enabled = false;
 					facebookButtonON.renderer.enabled = true;
 				}
 				if (hit.collider == wwwButtonOFF.collider2D)
 				{
-					if (PlayerPrefs.GetInt("sounds") == 1) ((b)GetComponent(typeof(b))).ClickSound();
+					if (PlayerPrefs.GetInt("sounds") == 1) GetComponent<ClickSounds>().ClickSound();
 					wwwButtonOFF.renderer.enabled = false;
 					wwwButtonON.renderer.enabled = true;
 				}

@@ -289,7 +289,7 @@ public class Options : MonoBehaviour {
 				if(hit.collider==backButtonOFF.collider2D)
 				{
 					if(PlayerPrefs.GetInt("sounds") == 1)
-					(GetComponent(typeof(b)) as b).ClickSound();
+					GetComponent<ClickSounds>().ClickSound();
 					
 					backButtonOFF.renderer.enabled	= false;
 					backButtonON.renderer.enabled	= true;
@@ -297,7 +297,7 @@ public class Options : MonoBehaviour {
 				if(hit.collider==saveButtonOFF.collider2D)
 				{
 					if(PlayerPrefs.GetInt("sounds") == 1)
-					(GetComponent(typeof(b)) as b).ClickSound();
+					GetComponent<ClickSounds>().ClickSound();
 					
 					saveButtonOFF.renderer.enabled	= false;
 					saveButtonON.renderer.enabled	= true;
@@ -305,7 +305,7 @@ public class Options : MonoBehaviour {
 				if(hit.collider==beltatraButtonOFF.collider2D)
 				{
 					if(PlayerPrefs.GetInt("sounds") == 1)
-					(GetComponent(typeof(b)) as b).ClickSound();
+					GetComponent<ClickSounds>().ClickSound();
 					
 					beltatraButtonOFF.renderer.enabled	= false;
 					beltatraButtonON.renderer.enabled	= true;
@@ -313,7 +313,7 @@ public class Options : MonoBehaviour {
 				if(hit.collider==musicButtonOFF.collider2D)
 				{
 					if(PlayerPrefs.GetInt("sounds") == 1)
-					(GetComponent(typeof(b)) as b).ClickSound();
+					GetComponent<ClickSounds>().ClickSound();
 					
 					// wasChanged stops the second check from undoing the first: after music goes
 					// from 1 to 0, the "== 0" test would otherwise flip it straight back to 1 in
@@ -341,7 +341,7 @@ public class Options : MonoBehaviour {
 					// The click sound is checked before the toggle, so turning sounds off still
 					// plays a click and turning them on plays none.
 					if(PlayerPrefs.GetInt("sounds") == 1)
-					(GetComponent(typeof(b)) as b).ClickSound();
+					GetComponent<ClickSounds>().ClickSound();
 					
 					// Same guard as for music, so one tap flips "sounds" exactly once.
 					wasChanged						=	false;

@@ -129,7 +129,7 @@ public class Rules : MonoBehaviour
 				if (hit.collider == backButtonOFF.collider2D) {
 					//affecting sounds
 					if (PlayerPrefs.GetInt ("sounds") == 1)
-						((b)GetComponent (typeof(b))).ClickSound ();
+						GetComponent<ClickSounds>().ClickSound ();
 					this.backButtonOFF.renderer.enabled = false;
 					this.backButtonON.renderer.enabled = true;
 				}

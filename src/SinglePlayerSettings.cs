@@ -280,7 +280,7 @@ public void OnGUI() {
 private void DisplayButtons() { 
 
     if(GUI.Button(new Rect(buttonStartX, buttonStartY, buttonWidth, buttonHeight), "", redPlayerStyle)) {
-        if(PlayerPrefs.GetInt("sounds") == 1) GetComponent<b>().ClickSound();
+        if(PlayerPrefs.GetInt("sounds") == 1) GetComponent<ClickSounds>().ClickSound();
         
         redPlayerStyle.normal.background = redPlayerActive;
         bluePlayerStyle.normal.background = bluePlayerNormal;
@@ -288,7 +288,7 @@ private void DisplayButtons() {
         PlayerPrefs.SetString("unitsColour", "red");
     }
     if(GUI.Button(new Rect(buttonStartX + buttonWidth + horizontalSpacing2, buttonStartY, buttonWidth, buttonHeight), "", bluePlayerStyle)) {
-        if(PlayerPrefs.GetInt("sounds") == 1) GetComponent<b>().ClickSound();
+        if(PlayerPrefs.GetInt("sounds") == 1) GetComponent<ClickSounds>().ClickSound();
         
         redPlayerStyle.normal.background = redPlayerNormal;
         bluePlayerStyle.normal.background = bluePlayerActive;
@@ -299,7 +299,7 @@ private void DisplayButtons() {
 
 
     if(GUI.Button(new Rect(buttonStartX, buttonStartY + buttonHeight + verticalSpacing1, buttonWidth, buttonHeight), "", battleSize_1_Style)) {
-        if(PlayerPrefs.GetInt("sounds") == 1) GetComponent<b>().ClickSound();
+        if(PlayerPrefs.GetInt("sounds") == 1) GetComponent<ClickSounds>().ClickSound();
         
         battleSize_1_Style.normal.background = level_1_Active;
         battleSize_2_Style.normal.background = level_2_Normal;
@@ -308,7 +308,7 @@ private void DisplayButtons() {
         PlayerPrefs.SetInt("battleSize", 0);
     }
     if(GUI.Button(new Rect(buttonStartX + buttonWidth + horizontalSpacing2, buttonStartY + buttonHeight + verticalSpacing1, buttonWidth, buttonHeight), "", battleSize_2_Style)) {
-        if(PlayerPrefs.GetInt("sounds") == 1) GetComponent<b>().ClickSound();
+        if(PlayerPrefs.GetInt("sounds") == 1) GetComponent<ClickSounds>().ClickSound();
         
         battleSize_1_Style.normal.background = level_1_Normal;
         battleSize_2_Style.normal.background = level_2_Active;
@@ -320,7 +320,7 @@ private void DisplayButtons() {
 
 
     if(GUI.Button(new Rect(buttonStartX, buttonStartY + 2 * buttonHeight + 2 * verticalSpacing1, buttonWidth, buttonHeight), "", difficulty_1_Style)) {
-        if(PlayerPrefs.GetInt("sounds") == 1) GetComponent<b>().ClickSound();
+        if(PlayerPrefs.GetInt("sounds") == 1) GetComponent<ClickSounds>().ClickSound();
         
         difficulty_1_Style.normal.background = level_1_Active;
         difficulty_2_Style.normal.background = level_2_Normal;
@@ -329,7 +329,7 @@ private void DisplayButtons() {
         PlayerPrefs.SetInt("difficulty", 1);
     }
     if(GUI.Button(new Rect(buttonStartX + buttonWidth + horizontalSpacing2, buttonStartY + 2 * buttonHeight + 2 * verticalSpacing1, buttonWidth, buttonHeight), "", difficulty_2_Style)) {
-        if(PlayerPrefs.GetInt("sounds") == 1) GetComponent<b>().ClickSound();
+        if(PlayerPrefs.GetInt("sounds") == 1) GetComponent<ClickSounds>().ClickSound();
         
         difficulty_1_Style.normal.background = level_1_Normal;
         difficulty_2_Style.normal.background = level_2_Active;
@@ -338,7 +338,7 @@ private void DisplayButtons() {
         PlayerPrefs.SetInt("difficulty", 2);
     }
     if(GUI.Button(new Rect(buttonStartX + 2 * buttonWidth + 2 * horizontalSpacing2, buttonStartY + 2 * buttonHeight + 2 * verticalSpacing1, buttonWidth, buttonHeight), "", difficulty_3_Style)) {
-        if(PlayerPrefs.GetInt("sounds") == 1) GetComponent<b>().ClickSound();
+        if(PlayerPrefs.GetInt("sounds") == 1) GetComponent<ClickSounds>().ClickSound();
         
         difficulty_1_Style.normal.background = level_1_Normal;
         difficulty_2_Style.normal.background = level_2_Normal;
@@ -381,13 +381,13 @@ public void Update () {
             
             // On press, only the pressed look is shown. The action waits for the release.
             if(hit.collider == backButtonOFF.collider2D) {
-                if(PlayerPrefs.GetInt("sounds") == 1) GetComponent<b>().ClickSound();
+                if(PlayerPrefs.GetInt("sounds") == 1) GetComponent<ClickSounds>().ClickSound();
                 
                 backButtonOFF.renderer.enabled = false;
                 backButtonON.renderer.enabled = true;
             }
             if(hit.collider == saveButtonOFF.collider2D) {
-                if(PlayerPrefs.GetInt("sounds") == 1) GetComponent<b>().ClickSound();
+                if(PlayerPrefs.GetInt("sounds") == 1) GetComponent<ClickSounds>().ClickSound();
                 
                 saveButtonOFF.renderer.enabled = false;
                 saveButtonON.renderer.enabled = true;

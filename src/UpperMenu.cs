@@ -344,7 +344,7 @@ public class UpperMenu : MonoBehaviour
 			if(upperMenuTab.transform.position.y == startPosition)
 			{
 				if(PlayerPrefs.GetInt("sounds")==1)
-					this.GetComponent<b> ().ClickSound();
+					this.GetComponent<ClickSounds>().ClickSound();
 				openMenu = true;
 				// Asks the engine to close its units unless they are already closed or it is in
 				// the preparation state.
@@ -356,14 +356,14 @@ public class UpperMenu : MonoBehaviour
 			if(upperMenuTab.transform.position.y == stopPosition)
 			{
 				if(PlayerPrefs.GetInt("sounds")==1)
-					this.GetComponent<b> ().ClickSound();
+					this.GetComponent<ClickSounds>().ClickSound();
 				closeMenu = true;
 			}
 				
 			if(hit.collider == newGameButtonOFF.collider2D)
 			{
 			if(PlayerPrefs.GetInt("sounds")==1)
-				this.GetComponent<b> ().ClickSound();
+				this.GetComponent<ClickSounds>().ClickSound();
 			
 				newGameButtonOFF.renderer.enabled = false;	
 				newGameButtonON.renderer.enabled = true;
@@ -372,7 +372,7 @@ public class UpperMenu : MonoBehaviour
 			if(hit.collider == mainMenuButtonOFF.collider2D)
 			{
 			if(PlayerPrefs.GetInt("sounds")==1)
-				this.GetComponent<b> ().ClickSound();
+				this.GetComponent<ClickSounds>().ClickSound();
 			
 				mainMenuButtonOFF.renderer.enabled = false;	
 				mainMenuButtonON.renderer.enabled = true;
@@ -381,7 +381,7 @@ public class UpperMenu : MonoBehaviour
 			if(hit.collider == exitButtonOFF.collider2D)
 			{
 			if(PlayerPrefs.GetInt("sounds")==1)
-				this.GetComponent<b> ().ClickSound();
+				this.GetComponent<ClickSounds>().ClickSound();
 			
 				exitButtonOFF.renderer.enabled = false;	
 				exitButtonON.renderer.enabled = true;

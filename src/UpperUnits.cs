@@ -371,7 +371,7 @@ public class UpperUnits : MonoBehaviour {
 					hit = Physics2D.Raycast (rayOrigin, -Vector2.up);
 					if (hit.collider == (randomButtonOFF.collider2D) ) {
 						// The sound plays only when the "sounds" preference is 1.
-						if (PlayerPrefs.GetInt("sounds") == 1) GetComponent<b>().ClickSound();
+						if (PlayerPrefs.GetInt("sounds") == 1) GetComponent<ClickSounds>().ClickSound();
 						randomButtonOFF.renderer.enabled = false;
 						randomButtonON.renderer.enabled = true;
 					}
@@ -634,7 +634,7 @@ public class UpperUnits : MonoBehaviour {
 						// The exact float comparison holds only because closing snaps the position
 						// straight to startPosition.
 						if (upperMenuTab.transform.position.y == startPosition) {
-							if (PlayerPrefs.GetInt("sounds") == 1) GetComponent<b>().ClickSound();
+							if (PlayerPrefs.GetInt("sounds") == 1) GetComponent<ClickSounds>().ClickSound();
 							openMenu = true;
 						}
 					}
@@ -642,12 +642,12 @@ public class UpperUnits : MonoBehaviour {
 					// && binds tighter than ||, so ge.unitsLetsClose alone is enough to start
 					// closing, whatever was tapped. The flag is cleared so this happens once.
 					if (hit.collider == (upperMenuTab.collider2D) && (upperMenuTab.transform.position.y == stopPosition && justStarted == true) || ge.unitsLetsClose == true) {
-						if (PlayerPrefs.GetInt("sounds") == 1) GetComponent<b>().ClickSound();
+						if (PlayerPrefs.GetInt("sounds") == 1) GetComponent<ClickSounds>().ClickSound();
 						closeMenu = true;
 						ge.unitsLetsClose = false;
 					}
 					if (hit.collider == startButtonOFF.collider2D) {
-						if (PlayerPrefs.GetInt("sounds") == 1) GetComponent<b>().ClickSound();
+						if (PlayerPrefs.GetInt("sounds") == 1) GetComponent<ClickSounds>().ClickSound();
 						startButtonOFF.renderer.enabled = false;
 						startButtonON.renderer.enabled = true;
 					}

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class b : MonoBehaviour {
+public class ClickSounds : MonoBehaviour {
    public AudioClip clickSound;
 
    public virtual void ClickSound() {
