@@ -96,73 +96,57 @@ public class MainMenu : MonoBehaviour
 		// One uniform factor for all four link sprites, taken from the Facebook ON sprite's
 		// height. This assumes every link sprite has the same native size.
 		spriteScale = buttonHeight / spriteHeightGlobal;
-		float facebookOffScaleX = spriteScale;
 		Vector3 facebookOffScale = facebookButtonOFF.transform.localScale;
-		facebookOffScale.x = facebookOffScaleX;
+		facebookOffScale.x = spriteScale;
 		facebookButtonOFF.transform.localScale = facebookOffScale;
-		float facebookOffScaleY = spriteScale;
 		Vector3 facebookOffScale2 = facebookButtonOFF.transform.localScale;
-		facebookOffScale2.y = facebookOffScaleY;
+		facebookOffScale2.y = spriteScale;
 		facebookButtonOFF.transform.localScale = facebookOffScale2;
-		float facebookOnScaleX = spriteScale;
 		Vector3 facebookOnScale = facebookButtonON.transform.localScale;
-		facebookOnScale.x = facebookOnScaleX;
+		facebookOnScale.x = spriteScale;
 		facebookButtonON.transform.localScale = facebookOnScale;
-		float facebookOnScaleY = spriteScale;
 		Vector3 facebookOnScale2 = facebookButtonON.transform.localScale;
-		facebookOnScale2.y = facebookOnScaleY;
+		facebookOnScale2.y = spriteScale;
 		facebookButtonON.transform.localScale = facebookOnScale2;
-		float facebookOffX = screenWidthGlobal * 0.47f;
 		Vector3 facebookOffPosition = facebookButtonOFF.transform.position;
-		facebookOffPosition.x = facebookOffX;
+		facebookOffPosition.x = screenWidthGlobal * 0.47f;
 		facebookButtonOFF.transform.position = facebookOffPosition;
-		float facebookOnX = screenWidthGlobal * 0.47f;
 		Vector3 facebookOnPosition = facebookButtonON.transform.position;
-		facebookOnPosition.x = facebookOnX;
+		facebookOnPosition.x = screenWidthGlobal * 0.47f;
 		facebookButtonON.transform.position = facebookOnPosition;
-		float facebookOffY = screenHeightGlobal * 0.48f;
 		Vector3 facebookOffPosition2 = facebookButtonOFF.transform.position;
-		facebookOffPosition2.y = facebookOffY;
+		facebookOffPosition2.y = screenHeightGlobal * 0.48f;
 		facebookButtonOFF.transform.position = facebookOffPosition2;
-		float facebookOnY = screenHeightGlobal * 0.48f;
 		Vector3 facebookOnPosition2 = facebookButtonON.transform.position;
-		facebookOnPosition2.y = facebookOnY;
+		facebookOnPosition2.y = screenHeightGlobal * 0.48f;
 		facebookButtonON.transform.position = facebookOnPosition2;
 		// Each link starts showing its released (OFF) sprite. Update swaps in the ON sprite while
 		// a touch is held on it.
 		facebookButtonOFF.renderer.enabled = true;
 		facebookButtonON.renderer.enabled = false;
-		float wwwOffScaleX = spriteScale;
 		Vector3 wwwOffScale = wwwButtonOFF.transform.localScale;
-		wwwOffScale.x = wwwOffScaleX;
+		wwwOffScale.x = spriteScale;
 		wwwButtonOFF.transform.localScale = wwwOffScale;
-		float wwwOffScaleY = spriteScale;
 		Vector3 wwwOffScale2 = wwwButtonOFF.transform.localScale;
-		wwwOffScale2.y = wwwOffScaleY;
+		wwwOffScale2.y = spriteScale;
 		wwwButtonOFF.transform.localScale = wwwOffScale2;
-		float wwwOnScaleX = spriteScale;
 		Vector3 wwwOnScale = wwwButtonON.transform.localScale;
-		wwwOnScale.x = wwwOnScaleX;
+		wwwOnScale.x = spriteScale;
 		wwwButtonON.transform.localScale = wwwOnScale;
-		float wwwOnScaleY = spriteScale;
 		Vector3 wwwOnScale2 = wwwButtonON.transform.localScale;
-		wwwOnScale2.y = wwwOnScaleY;
+		wwwOnScale2.y = spriteScale;
 		wwwButtonON.transform.localScale = wwwOnScale2;
-		float wwwOffX = screenWidthGlobal * 0.47f;
 		Vector3 wwwOffPosition = wwwButtonOFF.transform.position;
-		wwwOffPosition.x = wwwOffX;
+		wwwOffPosition.x = screenWidthGlobal * 0.47f;
 		wwwButtonOFF.transform.position = wwwOffPosition;
-		float wwwOnX = screenWidthGlobal * 0.47f;
 		Vector3 wwwOnPosition = wwwButtonON.transform.position;
-		wwwOnPosition.x = wwwOnX;
+		wwwOnPosition.x = screenWidthGlobal * 0.47f;
 		wwwButtonON.transform.position = wwwOnPosition;
-		float wwwOffY = screenHeightGlobal * 0.38f;
 		Vector3 wwwOffPosition2 = wwwButtonOFF.transform.position;
-		wwwOffPosition2.y = wwwOffY;
+		wwwOffPosition2.y = screenHeightGlobal * 0.38f;
 		wwwButtonOFF.transform.position = wwwOffPosition2;
-		float wwwOnY = screenHeightGlobal * 0.38f;
 		Vector3 wwwOnPosition2 = wwwButtonON.transform.position;
-		wwwOnPosition2.y = wwwOnY;
+		wwwOnPosition2.y = screenHeightGlobal * 0.38f;
 		wwwButtonON.transform.position = wwwOnPosition2;
 		wwwButtonOFF.renderer.enabled = true;
 		wwwButtonON.renderer.enabled = false;
@@ -240,8 +224,7 @@ public class MainMenu : MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		MainMenu mainMenu = this;
-		StartCoroutine(mainMenu.DisplayButtons());
+		StartCoroutine(DisplayButtons());
 	}
 
 	public virtual void Update()
@@ -250,8 +233,8 @@ public class MainMenu : MonoBehaviour
 		if (Input.touchCount > 0)
 			if (Input.GetTouch(0).phase == TouchPhase.Began)
 			{
-				Vector3 vector = Camera.main.ScreenToWorldPoint((Vector3)Input.GetTouch(0).position);
-				Vector2 point = new Vector2(vector.x, vector.y);
+				Vector3 worldPoint = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+				Vector2 point = new Vector2(worldPoint.x, worldPoint.y);
 				// A zero-length direction makes the ray test just the collider under the touch
 				// point. When nothing is there, hit.collider is null and neither link matches.
 				hit = Physics2D.Raycast(point, new Vector2(0, 0));
@@ -274,9 +257,9 @@ public class MainMenu : MonoBehaviour
 		if (Input.touchCount > 0)
 			if (Input.GetTouch(0).phase == TouchPhase.Ended)
 			{
-				Vector3 vector2 = Camera.main.ScreenToWorldPoint((Vector3)Input.GetTouch(0).position);
-				Vector2 point2 = new Vector2(vector2.x, vector2.y);
-				hit = Physics2D.Raycast(point2, new Vector2(0, 0));
+				Vector3 worldPoint = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+				Vector2 point = new Vector2(worldPoint.x, worldPoint.y);
+				hit = Physics2D.Raycast(point, new Vector2(0, 0));
 
 				// On release, both links always go back to their OFF sprites. A link opens only if
 				// the finger lifts over that same link's collider.

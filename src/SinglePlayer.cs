@@ -142,13 +142,9 @@ public class SinglePlayer : MonoBehaviour
     /// </summary>
     public void SettingPcUnits(){
 
-       bool boolTrue = true;
-
-        SinglePlayer localVariable = this;
-
         //na pewno 'T'
         if (PlayerPrefs.GetInt("difficulty") == 1)
-            treasureRow = localVariable.MyRandom(0, 1);
+            treasureRow = MyRandom(0, 1);
         else
             treasureRow = 0;
         
@@ -157,18 +153,18 @@ public class SinglePlayer : MonoBehaviour
         if (treasureRow == 1 )
         {
             do
-                treasureColumn = localVariable.MyRandom(0, 7);
+                treasureColumn = MyRandom(0, 7);
             while (treasureColumn == 1 || treasureColumn == 6);
         }   
             else {
-            treasureColumn = localVariable.MyRandom(0, 7);
+            treasureColumn = MyRandom(0, 7);
         }
 
         // Replaces the cell's Area object outright, keeping only its screen position; any other
         // state the old Area held is dropped.
         newArea = new Area(ge.battlefieldArray[treasureRow, treasureColumn].posX, ge.battlefieldArray[treasureRow, treasureColumn].posY, "Player2", "T");
         ge.battlefieldArray[treasureRow, treasureColumn] = newArea;
-        localVariable.ReducedNumberOfUnits("T");
+        ReducedNumberOfUnits("T");
 
         //Default values for distances
         xStart = treasureRow - 1;
@@ -189,7 +185,7 @@ public class SinglePlayer : MonoBehaviour
             {
                 newArea = new Area(ge.battlefieldArray[treasureRow + 1, treasureColumn].posX, ge.battlefieldArray[treasureRow + 1, treasureColumn].posY, "Player2", "M");
                 ge.battlefieldArray[treasureRow + 1, treasureColumn] = newArea;
-                localVariable.ReducedNumberOfUnits("M");
+                ReducedNumberOfUnits("M");
             }
             else
                 treasureProtectionPosition_1.Add(new Vector3(xStart, yStart, ge.zStart));
@@ -252,7 +248,7 @@ public class SinglePlayer : MonoBehaviour
         // can qualify, which keeps counter within the array.
         while (treasureProtectionPosition_1.Count > 0)
         {   
-            choice = localVariable.MyRandom(0, treasureProtectionPosition_1.Count - 1);
+            choice = MyRandom(0, treasureProtectionPosition_1.Count - 1);
 
             Vector3 current;
                 current = (Vector3)treasureProtectionPosition_1[choice];
@@ -262,7 +258,7 @@ public class SinglePlayer : MonoBehaviour
                 
                 newArea = new Area(ge.battlefieldArray[xStart, yStart].posX, ge.battlefieldArray[xStart, yStart].posY, "Player2", protectionLevel_1_Array[counter]);
                 ge.battlefieldArray[xStart, yStart] = newArea;
-                localVariable.ReducedNumberOfUnits(protectionLevel_1_Array[counter]);
+                ReducedNumberOfUnits(protectionLevel_1_Array[counter]);
 
             treasureProtectionPosition_1.RemoveAt(choice);
 
@@ -275,7 +271,7 @@ public class SinglePlayer : MonoBehaviour
         // reach at most 7.
         while (treasureProtectionPosition_2.Count > 0)
         {
-            choice = localVariable.MyRandom(0, treasureProtectionPosition_2.Count - 1);
+            choice = MyRandom(0, treasureProtectionPosition_2.Count - 1);
             Vector3 current2;
                 current2 = (Vector3)treasureProtectionPosition_2[choice];
 
@@ -284,7 +280,7 @@ public class SinglePlayer : MonoBehaviour
 
                 newArea = new Area(ge.battlefieldArray[xStart, yStart].posX, ge.battlefieldArray[xStart, yStart].posY, "Player2", protectionLevel_2_Array[counter]);
                 ge.battlefieldArray[xStart, yStart] = newArea;
-                localVariable.ReducedNumberOfUnits(protectionLevel_2_Array[counter]);
+                ReducedNumberOfUnits(protectionLevel_2_Array[counter]);
 
             treasureProtectionPosition_2.RemoveAt(choice);
 
@@ -333,9 +329,9 @@ public class SinglePlayer : MonoBehaviour
                 }
                 while (currentDistanceList.Count > 0){
                     counter ++;
-                    positionInArray = localVariable.MyRandom(0, currentDistanceList.Count-1);
+                    positionInArray = MyRandom(0, currentDistanceList.Count-1);
 				
-            localVariable.objectCoordinates = (Coordinates)currentDistanceList[positionInArray];
+            objectCoordinates = (Coordinates)currentDistanceList[positionInArray];
 					canPutMine = true; 
 					if (objectCoordinates.areaI > 0 ) {
 						if (objectCoordinates.areaI > 0 && ge.battlefieldArray[objectCoordinates.areaI - 1,objectCoordinates.areaJ].tag == "M")
@@ -374,7 +370,7 @@ public class SinglePlayer : MonoBehaviour
 							canPutMine = false;
 						
 						
-                    if (canPutMine == boolTrue ) {
+                    if (canPutMine) {
                         unitsLeft = unitsLeft - 1;
                         ge.battlefieldArray[objectCoordinates.areaI, objectCoordinates.areaJ].tag = "M";
                         ge.battlefieldArray[objectCoordinates.areaI, objectCoordinates.areaJ].state = "Player2";
@@ -397,7 +393,7 @@ public class SinglePlayer : MonoBehaviour
         		} else
                         currentDistanceList.RemoveAt(positionInArray);
 				   //if here mine wont be put in the previous row
-				   if (currentDistanceList.Count == 0 || mineZero == boolTrue) {
+				   if (currentDistanceList.Count == 0 || mineZero) {
 						theSmallestDistance = theSmallestDistance + 1;
 						break;
 
@@ -424,9 +420,9 @@ public class SinglePlayer : MonoBehaviour
 				}
 				while (currentDistanceList.Count > 0){ //szukaj tylko na obszarze o najmniejszym dystansie 
 				    counter ++;
-					positionInArray = localVariable.MyRandom(0, currentDistanceList.Count-1);
+					positionInArray = MyRandom(0, currentDistanceList.Count-1);
 
-        localVariable.objectCoordinates = (Coordinates)currentDistanceList[positionInArray];
+        objectCoordinates = (Coordinates)currentDistanceList[positionInArray];
 					
 					canPutOne = true; 
 						if (objectCoordinates.areaI > 0  && ge.battlefieldArray[objectCoordinates.areaI - 1,objectCoordinates.areaJ].tag == "1")
@@ -447,7 +443,7 @@ public class SinglePlayer : MonoBehaviour
 							canPutOne = false;
 					
 					
-                    if (canPutOne == boolTrue ) {
+                    if (canPutOne) {
 						unitsLeft--;
                         ge.battlefieldArray[objectCoordinates.areaI, objectCoordinates.areaJ].tag = "1";
                         ge.battlefieldArray[objectCoordinates.areaI, objectCoordinates.areaJ].state = "Player2";
@@ -468,7 +464,7 @@ public class SinglePlayer : MonoBehaviour
 						oneZero = true;
 						break;
 					}
-					if (currentDistanceList.Count == 0 || oneZero == boolTrue) {
+					if (currentDistanceList.Count == 0 || oneZero) {
 						theSmallestDistance = theSmallestDistance + 1;
 						break;
 
@@ -515,9 +511,9 @@ public class SinglePlayer : MonoBehaviour
 
                     counter ++;
 
-            positionInArray = localVariable.MyRandom(0, currentDistanceList.Count-1);
-            localVariable.objectCoordinates = (Coordinates)currentDistanceList[positionInArray];
-            positionInUnitsArray = localVariable.MyRandom(0, unitsLeftList.Count - 1);
+            positionInArray = MyRandom(0, currentDistanceList.Count-1);
+            objectCoordinates = (Coordinates)currentDistanceList[positionInArray];
+            positionInUnitsArray = MyRandom(0, unitsLeftList.Count - 1);
 			// The pool holds boxed ints, hence the round trip through a string.
 			int temp = System.Int32.Parse(unitsLeftList[positionInUnitsArray].ToString());
                     ge.battlefieldArray[objectCoordinates.areaI, objectCoordinates.areaJ].tag = temp.ToString();
@@ -632,8 +628,8 @@ public class SinglePlayer : MonoBehaviour
     /// </summary>
     private void CheckSurroundings(int player1AreaI, int player1AreaJ, int player2AreaI, int player2AreaJ, bool isRandom)
     {
-        int newI = default(int);
-        int newJ = default(int);
+        int newI = 0;
+        int newJ = 0;
         defensePossibilityCounter = 0;
         attackPossibilityCounter = 0;
 
@@ -832,10 +828,8 @@ public class SinglePlayer : MonoBehaviour
     /// </summary>
     public void Update() {
 
-        SinglePlayer localVariable = this;
-
-        int tableContentZero = default(int);
-        int tabledContentZero = default(int);
+        int selectedMove = 0;
+        int randomPercent = 0;
 
         // final colliders set off
         bool isItTrue = true;
@@ -938,7 +932,7 @@ public class SinglePlayer : MonoBehaviour
                         if (unit6Found == isItTrue) {
                             for (int i = 0 ; i < units1List.Count ; i++){
 
-                                localVariable.unit1 = (Coordinates)units1List[i];
+                                unit1 = (Coordinates)units1List[i];
                                 theSmallestDistanceAttack = Mathf.Abs(unit1.areaI - unit6.areaI) + Mathf.Abs(unit1.areaJ - unit6.areaJ);
                                 // A computer '1' exactly two steps from the player's '6' is frozen
                                 // for this turn and skipped by the move-list search below.
@@ -988,7 +982,7 @@ public class SinglePlayer : MonoBehaviour
 
                         if (unit6Found == isItTrue) {
                             for (int i = 0 ; i < units1List.Count ; i++){
-                                localVariable.unit1 = (Coordinates)units1List[i];
+                                unit1 = (Coordinates)units1List[i];
                                 theSmallestDistanceAttack = Mathf.Abs(unit1.areaI - unit6.areaI) + Mathf.Abs(unit1.areaJ - unit6.areaJ);
                                 // A computer '6' next to a player '1' attacks it only when the '1'
                                 // is level with it or lower.
@@ -1024,12 +1018,12 @@ public class SinglePlayer : MonoBehaviour
                  // Draws from 1..range and uses the targeted search only when the result is 80 or
                  // less. That is roughly 80/180 on difficulty 1, 80/140 on difficulty 2 and 80/90
                  // on difficulty 3; anything else falls through to a random move.
-                 moveListOrRandom = localVariable.MyRandom(1, range);
+                 moveListOrRandom = MyRandom(1, range);
                 if (moveListOrRandom <= 80 && ge.moveList.Count != 0) {
 
                     for (int t = 0; t < ge.moveList.Count; t ++) {
                         //ustawienie wszystkich potezych ruchow dla 'player2'
-                        localVariable.objectCoordinates = (Coordinates)ge.moveList[t];
+                        objectCoordinates = (Coordinates)ge.moveList[t];
 
                         for (int iD = 0 ; iD < ge.heightInRows ; iD ++) {
                             for (int jD = 0 ; jD < ge.widthInColums ; jD ++) {
@@ -1046,7 +1040,7 @@ public class SinglePlayer : MonoBehaviour
                                     distanceToEnemy = Mathf.Abs(objectCoordinates.areaI - iD) + Mathf.Abs(objectCoordinates.areaJ - jD);
                                     // For equal-rank pairs, this coin flip decides whether the
                                     // pair is considered at all.
-                                    attackOrDefense = localVariable.MyRandom(0, 1);
+                                    attackOrDefense = MyRandom(0, 1);
                                     nearestPlayer1 = objectCoordinates;
                                     nearestPlayer2 = new Coordinates(iD, jD, ge.battlefieldArray[iD, jD].tag);
                                     objectCompare = new UnitsCompare(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer1.tag, nearestPlayer2.areaI, nearestPlayer2.areaJ, nearestPlayer2.tag);
@@ -1058,13 +1052,13 @@ public class SinglePlayer : MonoBehaviour
                                         } else if (nearestPlayer1.tag == "T") {
                                             //str "T" - attack with everyrhing except 'M'
                                             //get surroundings for a "Player2" with new positions for "Player1"
-                                            localVariable.CheckSurroundings(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer2.areaI, nearestPlayer2.areaJ, false);
+                                            CheckSurroundings(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer2.areaI, nearestPlayer2.areaJ, false);
 
                                             if (attackPossibilityCounter > 0)
                                                 attackList.Add(objectCompare);
 
                                         } else if (nearestPlayer1.tag == "M" && nearestPlayer2.tag == "1") {
-                                            localVariable.CheckSurroundings(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer2.areaI, nearestPlayer2.areaJ, false);
+                                            CheckSurroundings(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer2.areaI, nearestPlayer2.areaJ, false);
 
                                             if (attackPossibilityCounter > 0)
                                                 attackList.Add(objectCompare);
@@ -1080,14 +1074,14 @@ public class SinglePlayer : MonoBehaviour
                                             if (nearestPlayer2Num == nearestPlayer1Num && nearestPlayer2.areaI <= nearestPlayer1.areaI && attackOrDefense == 1) {
 
                                                 //get surroundings for a "Player2" with new positions for "Player1"
-                                                localVariable.CheckSurroundings(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer2.areaI, nearestPlayer2.areaJ, false);
+                                                CheckSurroundings(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer2.areaI, nearestPlayer2.areaJ, false);
 
                                                 if (attackPossibilityCounter > 0)
                                                     attackList.Add(objectCompare);
                                             }
 											
 											if (nearestPlayer2Num > nearestPlayer1Num && nearestPlayer2.areaI <= nearestPlayer1.areaI) {//Nie moze skakac przez szeregi
-                                                localVariable.CheckSurroundings(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer2.areaI, nearestPlayer2.areaJ, false);
+                                                CheckSurroundings(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer2.areaI, nearestPlayer2.areaJ, false);
 
                                                 if (attackPossibilityCounter > 0)
                                                     attackList.Add(objectCompare);
@@ -1108,13 +1102,13 @@ public class SinglePlayer : MonoBehaviour
 										//str "T" - attack with everyrhing except 'M'
                                         else if (nearestPlayer1.tag == "T") {
                                             //get surroundings for a "Player2" with new positions for "Player1"
-                                            localVariable.CheckSurroundings(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer2.areaI, nearestPlayer2.areaJ, false);
+                                            CheckSurroundings(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer2.areaI, nearestPlayer2.areaJ, false);
 
                                             if (attackPossibilityCounter > 0)
                                                 attackList.Add(objectCompare);
                                         } else if (nearestPlayer1.tag == "M" && nearestPlayer2.tag == "1") {
                                             // same as above - get surroundings for a "Player2" with new positions for "Player1"
-                                            localVariable.CheckSurroundings(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer2.areaI, nearestPlayer2.areaJ, false);
+                                            CheckSurroundings(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer2.areaI, nearestPlayer2.areaJ, false);
 
                                             if (attackPossibilityCounter > 0)
                                                 attackList.Add(objectCompare);
@@ -1126,7 +1120,7 @@ public class SinglePlayer : MonoBehaviour
                                             if (nearestPlayer2Num == nearestPlayer1Num && nearestPlayer2.areaI <= nearestPlayer1.areaI && attackOrDefense == 1) {
 
                                                 // get surroundings for a "Player2" with new positions for "Player1"
-                                                localVariable.CheckSurroundings(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer2.areaI, nearestPlayer2.areaJ, false);
+                                                CheckSurroundings(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer2.areaI, nearestPlayer2.areaJ, false);
 
                                                 if (attackPossibilityCounter > 0) {
 
@@ -1142,7 +1136,7 @@ public class SinglePlayer : MonoBehaviour
 											if (nearestPlayer2Num > nearestPlayer1Num && nearestPlayer2.areaI <= nearestPlayer1.areaI) {//nie moze skakac przez szereg
 
                                                 // same as above - get surroundings for a "Player2" with new positions for "Player1"
-                                                localVariable.CheckSurroundings(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer2.areaI, nearestPlayer2.areaJ, false);
+                                                CheckSurroundings(nearestPlayer1.areaI, nearestPlayer1.areaJ, nearestPlayer2.areaI, nearestPlayer2.areaJ, false);
                                                 if (attackPossibilityCounter > 0) {
 
                                                     theSmallestDistanceAttack = distanceToEnemy;
@@ -1175,14 +1169,14 @@ public class SinglePlayer : MonoBehaviour
 
                             if (attackList.Count != 0) {
 
-                                newPossibility = localVariable.MyRandom(0, attackList.Count - 1);
+                                newPossibility = MyRandom(0, attackList.Count - 1);
 
                                 //collect an attck Array
-                                localVariable.objectCompare = (UnitsCompare)attackList[newPossibility];
+                                objectCompare = (UnitsCompare)attackList[newPossibility];
 
                                 // check for attack surroundings for a "Player2" with new positions for "Player1".
                                 // the same as the above but different parameters
-                                localVariable.CheckSurroundings(objectCompare.player1I, objectCompare.player1J, objectCompare.player2I, objectCompare.player2J, false);
+                                CheckSurroundings(objectCompare.player1I, objectCompare.player1J, objectCompare.player2I, objectCompare.player2J, false);
 
                                 attackList.RemoveAt(newPossibility);
 
@@ -1193,26 +1187,26 @@ public class SinglePlayer : MonoBehaviour
                                     // the last such step in the list wins, otherwise the first
                                     // step is used.
                                     for (int i = 0; i < newMoveAttackList.Count; i ++) {
-                                        localVariable.objectCoordinates = (Coordinates)newMoveAttackList[i];
+                                        objectCoordinates = (Coordinates)newMoveAttackList[i];
                                         if (objectCoordinates.areaI != objectCompare.player2I) {
-                                            tableContentZero = i; //Selected option
+                                            selectedMove = i; //Selected option
                                             findObject = true;
                                         }
                                     }
 
-                                    if (findObject == false) tableContentZero = 0; //bo nawet jak nie znajdzie ruchu w poziomie to wybierz ruch
+                                    if (findObject == false) selectedMove = 0; //bo nawet jak nie znajdzie ruchu w poziomie to wybierz ruch
 
-                                    localVariable.objectCoordinates = (Coordinates)newMoveAttackList[tableContentZero];
+                                    objectCoordinates = (Coordinates)newMoveAttackList[selectedMove];
 
                                     // Difficulty 1 takes the chosen step outright 60% of the time
                                     // (draws 0..59 out of 0..100), and otherwise goes through the
                                     // 'M' handling below.
                                     if (PlayerPrefs.GetInt("difficulty") == 1) {
                                         // difficulty 1 move
-                                        tabledContentZero = localVariable.MyRandom(0, 100);
+                                        randomPercent = MyRandom(0, 100);
 
                                         // percental difference for random move
-                                        if (tabledContentZero < 60) {
+                                        if (randomPercent < 60) {
                                             newMove = new NewMove(objectCompare.player2I, objectCompare.player2J, objectCoordinates.areaI, objectCoordinates.areaJ, objectCoordinates.tag);
 
                                             foundMove = true;
@@ -1332,10 +1326,10 @@ public class SinglePlayer : MonoBehaviour
                                     // (draws 0..19).
                                     if (PlayerPrefs.GetInt("difficulty") == 2) {
                                         
-                                        tabledContentZero = localVariable.MyRandom(0, 100);
+                                        randomPercent = MyRandom(0, 100);
 
                                         // percental difference for random move
-                                        if (tabledContentZero < 20) {
+                                        if (randomPercent < 20) {
 
                                             // randome move
                                             newMove = new NewMove(objectCompare.player2I, objectCompare.player2J, objectCoordinates.areaI, objectCoordinates.areaJ, objectCoordinates.tag);
@@ -1581,7 +1575,7 @@ public class SinglePlayer : MonoBehaviour
                                         && ge.battlefieldArray[i, j].tag != "T") {
 
                                         objectCoordinates = new Coordinates(i, j, ge.battlefieldArray[i, j].tag);
-                                        localVariable.CheckSurroundings(ge.player1Treasure.areaI, ge.player1Treasure.areaJ, objectCoordinates.areaI, objectCoordinates.areaJ, true);
+                                        CheckSurroundings(ge.player1Treasure.areaI, ge.player1Treasure.areaJ, objectCoordinates.areaI, objectCoordinates.areaJ, true);
 
                                         if (attackPossibilityCounter > 0)
                                             randomMoveList.Add(objectCoordinates);
@@ -1593,9 +1587,9 @@ public class SinglePlayer : MonoBehaviour
                             if (randomMoveList.Count == 0) randomMoveList.AddRange(otherUnitsList);
                         }
                         if (randomMoveList.Count == 0) break;
-                        int positionInTable = localVariable.MyRandom(0, randomMoveList.Count - 1);
+                        int positionInTable = MyRandom(0, randomMoveList.Count - 1);
 
-                        localVariable.objectCoordinates = (Coordinates)randomMoveList[positionInTable];
+                        objectCoordinates = (Coordinates)randomMoveList[positionInTable];
 
                         int positionInTable2;
                         if (objectCoordinates.areaI < ge.heightInRows - 1) {
@@ -1624,9 +1618,9 @@ public class SinglePlayer : MonoBehaviour
                         }
 
                         if (randomNewMoveList.Count != 0) {
-                            positionInTable2 = localVariable.MyRandom(0, randomNewMoveList.Count - 1);
+                            positionInTable2 = MyRandom(0, randomNewMoveList.Count - 1);
 
-                            localVariable.newMove = (NewMove)randomNewMoveList[positionInTable2];
+                            newMove = (NewMove)randomNewMoveList[positionInTable2];
 
                             foundMove = true;
                         } else {
