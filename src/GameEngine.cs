@@ -619,9 +619,7 @@ public class GameEngine : MonoBehaviour
                 // count of 3, the z values are 10, 9 and 8.
                 z = number + 7;
 
-                float xX = (float)Screen.width;
-                float xXX = (float)x;
-                float xXXX = xXX / xX;
+                float counterX = (float)x / Screen.width;
 
                 // 0.81 is a viewport y value shared by all eight "left" counters, which sit in a
                 // row aligned to the home columns.
@@ -631,125 +629,99 @@ public class GameEngine : MonoBehaviour
                 // each j with the same value.
                 if (i == 0)
                 {
-                    float buttonCenterX = xXXX;
-                    leftT.transform.position = new Vector3(buttonCenterX, leftT.transform.position.y, leftT.transform.position.z);
-
-                    float buttonCenterY = yHeight;
-                    leftT.transform.position = new Vector3(leftT.transform.position.x, buttonCenterY, leftT.transform.position.z);
+                    leftT.transform.position = new Vector3(counterX, leftT.transform.position.y, leftT.transform.position.z);
+                    leftT.transform.position = new Vector3(leftT.transform.position.x, yHeight, leftT.transform.position.z);
                 }
 
                 if (i == 1)
                 {
-                    float buttonCenterX = xXXX;
-                    left1.transform.position = new Vector3(buttonCenterX, left1.transform.position.y, left1.transform.position.z);
-
-                    float buttonCenterY = yHeight;
-                    left1.transform.position = new Vector3(left1.transform.position.x, buttonCenterY, left1.transform.position.z);
+                    left1.transform.position = new Vector3(counterX, left1.transform.position.y, left1.transform.position.z);
+                    left1.transform.position = new Vector3(left1.transform.position.x, yHeight, left1.transform.position.z);
                 }
 
                 if (i == 2)
                 {
-                    float buttonCenterX = xXXX;
-                    left2.transform.position = new Vector3(buttonCenterX, left2.transform.position.y, left2.transform.position.z);
-
-                    float buttonCenterY = yHeight;
-                    left2.transform.position = new Vector3(left2.transform.position.x, buttonCenterY, left2.transform.position.z);
+                    left2.transform.position = new Vector3(counterX, left2.transform.position.y, left2.transform.position.z);
+                    left2.transform.position = new Vector3(left2.transform.position.x, yHeight, left2.transform.position.z);
                 }
 
                 if (i == 3)
                 {
-                    float buttonCenterX = xXXX;
-                    left3.transform.position = new Vector3(buttonCenterX, left3.transform.position.y, left3.transform.position.z);
-
-                    float buttonCenterY = yHeight;
-                    left3.transform.position = new Vector3(left3.transform.position.x, buttonCenterY, left3.transform.position.z);
+                    left3.transform.position = new Vector3(counterX, left3.transform.position.y, left3.transform.position.z);
+                    left3.transform.position = new Vector3(left3.transform.position.x, yHeight, left3.transform.position.z);
                 }
 
                 if (i == 4)
                 {
-                    float buttonCenterX = xXXX;
-                    left4.transform.position = new Vector3(buttonCenterX, left4.transform.position.y, left4.transform.position.z);
-
-                    float buttonCenterY = yHeight;
-                    left4.transform.position = new Vector3(left4.transform.position.x, buttonCenterY, left4.transform.position.z);
+                    left4.transform.position = new Vector3(counterX, left4.transform.position.y, left4.transform.position.z);
+                    left4.transform.position = new Vector3(left4.transform.position.x, yHeight, left4.transform.position.z);
                 }
 
                 if (i == 5)
                 {
-                    float buttonCenterX = xXXX;
-                    left5.transform.position = new Vector3(buttonCenterX, left5.transform.position.y, left5.transform.position.z);
-
-                    float buttonCenterY = yHeight;
-                    left5.transform.position = new Vector3(left5.transform.position.x, buttonCenterY, left5.transform.position.z);
+                    left5.transform.position = new Vector3(counterX, left5.transform.position.y, left5.transform.position.z);
+                    left5.transform.position = new Vector3(left5.transform.position.x, yHeight, left5.transform.position.z);
                 }
 
                 if (i == 6)
                 {
-                    float buttonCenterX = xXXX;
-                    left6.transform.position = new Vector3(buttonCenterX, left6.transform.position.y, left6.transform.position.z);
-
-                    float buttonCenterY = yHeight;
-                    left6.transform.position = new Vector3(left6.transform.position.x, buttonCenterY, left6.transform.position.z);
+                    left6.transform.position = new Vector3(counterX, left6.transform.position.y, left6.transform.position.z);
+                    left6.transform.position = new Vector3(left6.transform.position.x, yHeight, left6.transform.position.z);
                 }
 
                 if (i == 7)
                 {
-                    float buttonCenterX = xXXX;
-                    leftM.transform.position = new Vector3(buttonCenterX, leftM.transform.position.y, leftM.transform.position.z);
-
-                    float buttonCenterY = yHeight;
-                    leftM.transform.position = new Vector3(leftM.transform.position.x, buttonCenterY, leftM.transform.position.z);
+                    leftM.transform.position = new Vector3(counterX, leftM.transform.position.y, leftM.transform.position.z);
+                    leftM.transform.position = new Vector3(leftM.transform.position.x, yHeight, leftM.transform.position.z);
                 }
 
                 // Column i maps to a unit kind: 0 is T, 1 to 6 are ranks, 7 is M. T and M use
                 // animated prefabs, and the rest use static sprites.
                 if (PlayerPrefs.GetString("unitsColour") == "red")
                 {
-                    int f = i;
-
-                    if (f == 0)
+                    if (i == 0)
                     {
                         tagName = "T";
                         objectName = red_T;
                     }
 
-                    if (f == 1)
+                    if (i == 1)
                     {
                         tagName = "1";
                         spriteName = red_1;
                     }
 
-                    if (f == 2)
+                    if (i == 2)
                     {
                         tagName = "2";
                         spriteName = red_2;
                     }
 
-                    if (f == 3)
+                    if (i == 3)
                     {
                         tagName = "3";
                         spriteName = red_3;
                     }
 
-                    if (f == 4)
+                    if (i == 4)
                     {
                         tagName = "4";
                         spriteName = red_4;
                     }
 
-                    if (f == 5)
+                    if (i == 5)
                     {
                         tagName = "5";
                         spriteName = red_5;
                     }
 
-                    if (f == 6)
+                    if (i == 6)
                     {
                         tagName = "6";
                         spriteName = red_6;
                     }
 
-                    if (f == 7)
+                    if (i == 7)
                     {
                         tagName = "M";
                         objectName = red_M;
@@ -761,51 +733,49 @@ public class GameEngine : MonoBehaviour
 
                 if (PlayerPrefs.GetString("unitsColour") == "blue")
                 {
-                    int g = i;
-
-                    if (g == 0)
+                    if (i == 0)
                     {
                         tagName = "T";
                         objectName = blue_T;
                     }
                     
-                    if (g == 1)
+                    if (i == 1)
                     {
                         tagName = "1";
                         spriteName = blue_1;
                     }
                     
-                    if (g == 2)
+                    if (i == 2)
                     {
                         tagName = "2";
                         spriteName = blue_2;
                     }
                     
-                    if (g == 3)
+                    if (i == 3)
                     {
                         tagName = "3";
                         spriteName = blue_3;
                     }
                     
-                    if (g == 4)
+                    if (i == 4)
                     {
                         tagName = "4";
                         spriteName = blue_4;
                     }
                     
-                    if (g == 5)
+                    if (i == 5)
                     {
                         tagName = "5";
                         spriteName = blue_5;
                     }
                     
-                    if (g == 6)
+                    if (i == 6)
                     {
                         tagName = "6";
                         spriteName = blue_6;
                     }
                     
-                    if (g == 7)
+                    if (i == 7)
                     {
                         tagName = "M";
                         objectName = blue_M;
