@@ -78,9 +78,8 @@ public class UpperMenu : MonoBehaviour
 		
 		// The menu's closed resting height is the bottom edge of the score band. Example: top y 5,
 		// screen height 10, so 5 - 1 = 4.
-		double newTransPos = screenRightTop.y-scorePartHeightGlobal;
 		Vector3 transformTranslation = transform.position;
-		transformTranslation.y = (float)newTransPos;
+		transformTranslation.y = screenRightTop.y-scorePartHeightGlobal;
 		transform.position = transformTranslation;
 		
 		sprite = ((SpriteRenderer)upperMenuTexture.GetComponent(typeof(SpriteRenderer))).sprite;
@@ -89,26 +88,22 @@ public class UpperMenu : MonoBehaviour
 		// unit screen gives 10/2/2 = 2.5.
 		frameHeightScale = screenHeightGlobal/2/spriteHeightGlobal;
 		
-		double frameOldHeightScale = frameHeightScale;
 		Vector3 frameLocalScale = upperMenuTexture.transform.localScale;
-		frameLocalScale.y = (float)frameOldHeightScale;
+		frameLocalScale.y = frameHeightScale;
 		upperMenuTexture.transform.localScale = frameLocalScale;
 			
 		// The height scale is reused for x, so the texture keeps its aspect ratio instead of
 		// filling the width.
-		double frameOldWidthScale = frameHeightScale;
 		Vector3 frameLocalScaleX = upperMenuTexture.transform.localScale;
-		frameLocalScaleX.x = (float)frameOldWidthScale;
+		frameLocalScaleX.x = frameHeightScale;
 		upperMenuTexture.transform.localScale = frameLocalScaleX;
 
-		double scPosX = 0;
 		Vector3 v3UpperMenuTexture = upperMenuTexture.transform.position;
-		v3UpperMenuTexture.x = (float)scPosX;
+		v3UpperMenuTexture.x = 0;
 		upperMenuTexture.transform.position = v3UpperMenuTexture;
 		
-		double scPosY = screenRightTop.y-scorePartHeightGlobal;
 		Vector3 v3UpperMenuTexture2 = upperMenuTexture.transform.position;
-		v3UpperMenuTexture2.y = (float)scPosY;
+		v3UpperMenuTexture2.y = screenRightTop.y-scorePartHeightGlobal;
 		upperMenuTexture.transform.position = v3UpperMenuTexture2;
 		
 		// The frame is half the screen tall like the texture, but its width is stretched to the
@@ -117,27 +112,23 @@ public class UpperMenu : MonoBehaviour
 		spriteHeightGlobal = sprite.bounds.max.y - sprite.bounds.min.y;
 		frameHeightScale = screenHeightGlobal/2/spriteHeightGlobal;
 		
-		double frameOldHeightScaleFrame = frameHeightScale;
 		Vector3 frameLocalScaleFrame = upperMenuFrame.transform.localScale;
-		frameLocalScaleFrame.y = (float)frameOldHeightScaleFrame;
+		frameLocalScaleFrame.y = frameHeightScale;
 		upperMenuFrame.transform.localScale = frameLocalScaleFrame;
 			
 		spriteWidthGlobal = sprite.bounds.max.x - sprite.bounds.min.x;
 		frameWidthScale = screenWidthGlobal/spriteWidthGlobal;
 			
-		double frameOldWidthScaleFrame = frameWidthScale;
 		Vector3 frameLocalScaleFrameX = upperMenuFrame.transform.localScale;
-		frameLocalScaleFrameX.x = (float)frameOldWidthScaleFrame;
+		frameLocalScaleFrameX.x = frameWidthScale;
 		upperMenuFrame.transform.localScale = frameLocalScaleFrameX;
 
-		double scPosXFrame = 0;
 		Vector3 v3UpperMenuTextureFrame = upperMenuFrame.transform.position;
-		v3UpperMenuTextureFrame.x = (float)scPosXFrame;
+		v3UpperMenuTextureFrame.x = 0;
 		upperMenuFrame.transform.position = v3UpperMenuTextureFrame;
 		
-		double scPosYFrame = screenRightTop.y-scorePartHeightGlobal;
 		Vector3 v3UpperMenuTexture2Frame = upperMenuFrame.transform.position;
-		v3UpperMenuTexture2Frame.y = (float)scPosYFrame;
+		v3UpperMenuTexture2Frame.y = screenRightTop.y-scorePartHeightGlobal;
 		upperMenuFrame.transform.position = v3UpperMenuTexture2Frame;
 		
 		// Half the screen width in pixels, turned into world units with the same units-per-pixel
@@ -151,65 +142,53 @@ public class UpperMenu : MonoBehaviour
 		// Still uses the frame's sprite height and scale, so these button placements must stay
 		// before spriteHeightGlobal and frameHeightScale are reused for the buttons. The three
 		// rows sit at 60%, 40% and 20% of the frame height above the closed resting line.
-		double yPosNGOFF = buttonStartPosition + spriteHeightGlobal*frameHeightScale*0.6f;
 		Vector3 v3NGOFF = newGameButtonOFF.transform.position;
-		v3NGOFF.y = (float)yPosNGOFF;
+		v3NGOFF.y = buttonStartPosition + spriteHeightGlobal*frameHeightScale*0.6f;
 		newGameButtonOFF.transform.position = v3NGOFF;
 		
-		double xPosNGOFF = 0;
 		Vector3 v3NGOFFX = newGameButtonOFF.transform.position;
-		v3NGOFFX.x = (float)xPosNGOFF;
+		v3NGOFFX.x = 0;
 		newGameButtonOFF.transform.position = v3NGOFFX;
 
-		double yPosMMOFF = buttonStartPosition + spriteHeightGlobal*frameHeightScale*0.4f;
 		Vector3 v3MMOFF = mainMenuButtonOFF.transform.position;
-		v3MMOFF.y = (float)yPosMMOFF;
+		v3MMOFF.y = buttonStartPosition + spriteHeightGlobal*frameHeightScale*0.4f;
 		mainMenuButtonOFF.transform.position = v3MMOFF;
 			
-		double xPosMMOFF = 0;
 		Vector3 v3MMOFFX = mainMenuButtonOFF.transform.position;
-		v3MMOFFX.x = (float)xPosMMOFF;
+		v3MMOFFX.x = 0;
 		mainMenuButtonOFF.transform.position = v3MMOFFX;
 		
-		double yPosEOFF = buttonStartPosition + spriteHeightGlobal*frameHeightScale*0.2f;
 		Vector3 v3EOFF = exitButtonOFF.transform.position;
-		v3EOFF.y = (float)yPosEOFF;
+		v3EOFF.y = buttonStartPosition + spriteHeightGlobal*frameHeightScale*0.2f;
 		exitButtonOFF.transform.position = v3EOFF;
 			
-		double xPosEOFF = 0;
 		Vector3 v3EOFFX = exitButtonOFF.transform.position;
-		v3EOFFX.x = (float)xPosEOFF;
+		v3EOFFX.x = 0;
 		exitButtonOFF.transform.position = v3EOFFX;
 		
 		//-ON Buttons
-		double yPosNGON = buttonStartPosition + spriteHeightGlobal*frameHeightScale*0.6f;
 		Vector3 v3NGON = newGameButtonON.transform.position;
-		v3NGON.y = (float)yPosNGON;
+		v3NGON.y = buttonStartPosition + spriteHeightGlobal*frameHeightScale*0.6f;
 		newGameButtonON.transform.position = v3NGON;
 		
-		double xPosNGON = 0;
 		Vector3 v3NGONX = newGameButtonON.transform.position;
-		v3NGONX.x = (float)xPosNGON;
+		v3NGONX.x = 0;
 		newGameButtonON.transform.position = v3NGONX;
 
-		double yPosMMON = buttonStartPosition + spriteHeightGlobal*frameHeightScale*0.4f;
 		Vector3 v3MMON = mainMenuButtonON.transform.position;
-		v3MMON.y = (float)yPosMMON;
+		v3MMON.y = buttonStartPosition + spriteHeightGlobal*frameHeightScale*0.4f;
 		mainMenuButtonON.transform.position = v3MMON;
 			
-		double xPosMMON = 0;
 		Vector3 v3MMONX = mainMenuButtonON.transform.position;
-		v3MMONX.x = (float)xPosMMON;
+		v3MMONX.x = 0;
 		mainMenuButtonON.transform.position = v3MMONX;
 		
-		double yPosEON = buttonStartPosition + spriteHeightGlobal*frameHeightScale*0.2f;
 		Vector3 v3EON = exitButtonON.transform.position;
-		v3EON.y = (float)yPosEON;
+		v3EON.y = buttonStartPosition + spriteHeightGlobal*frameHeightScale*0.2f;
 		exitButtonON.transform.position = v3EON;
 			
-		double xPosEON = 0;
 		Vector3 v3EONX = exitButtonON.transform.position;
-		v3EONX.x = (float)xPosEON;
+		v3EONX.x = 0;
 		exitButtonON.transform.position = v3EONX;
 				
 						
@@ -221,65 +200,53 @@ public class UpperMenu : MonoBehaviour
 		// axes. This keeps them all the same size only if their sprites share its dimensions.
 		frameHeightScale = buttonHeight/spriteHeightGlobal;
 			
-		double frameOldHeightScaleOFF = frameHeightScale;
 		Vector3 frameLocalScaleOFF = mainMenuButtonOFF.transform.localScale;
-		frameLocalScaleOFF.y = (float)frameOldHeightScaleOFF;
+		frameLocalScaleOFF.y = frameHeightScale;
 		mainMenuButtonOFF.transform.localScale = frameLocalScaleOFF;
 			
-		double frameOldWidthScaleOFF = frameHeightScale;
 		Vector3 frameLocalScaleXOFF = mainMenuButtonOFF.transform.localScale;
-		frameLocalScaleXOFF.x = (float)frameOldWidthScaleOFF;
+		frameLocalScaleXOFF.x = frameHeightScale;
 		mainMenuButtonOFF.transform.localScale = frameLocalScaleXOFF;
 			
-		double frameOldHeightScaleOFF2 = frameHeightScale;
 		Vector3 frameLocalScaleOFF2 = newGameButtonOFF.transform.localScale;
-		frameLocalScaleOFF2.y = (float)frameOldHeightScaleOFF2;
+		frameLocalScaleOFF2.y = frameHeightScale;
 		newGameButtonOFF.transform.localScale = frameLocalScaleOFF2;
 			
-		double frameOldWidthScaleOFF2 = frameHeightScale;
 		Vector3 frameLocalScaleXOFF2 = newGameButtonOFF.transform.localScale;
-		frameLocalScaleXOFF2.x = (float)frameOldWidthScaleOFF2;
+		frameLocalScaleXOFF2.x = frameHeightScale;
 		newGameButtonOFF.transform.localScale = frameLocalScaleXOFF2;
 			
-		double frameOldHeightScaleOFF3 = frameHeightScale;
 		Vector3 frameLocalScaleOFF3 = exitButtonOFF.transform.localScale;
-		frameLocalScaleOFF3.y = (float)frameOldHeightScaleOFF3;
+		frameLocalScaleOFF3.y = frameHeightScale;
 		exitButtonOFF.transform.localScale = frameLocalScaleOFF3;
 			
-		double frameOldWidthScaleOFF3 = frameHeightScale;
 		Vector3 frameLocalScaleXOFF3 = exitButtonOFF.transform.localScale;
-		frameLocalScaleXOFF3.x = (float)frameOldWidthScaleOFF3;
+		frameLocalScaleXOFF3.x = frameHeightScale;
 		exitButtonOFF.transform.localScale = frameLocalScaleXOFF3;
 			
 		//-ON
-		double frameOldHeightScaleON = frameHeightScale;
 		Vector3 frameLocalScaleON = mainMenuButtonON.transform.localScale;
-		frameLocalScaleON.y = (float)frameOldHeightScaleON;
+		frameLocalScaleON.y = frameHeightScale;
 		mainMenuButtonON.transform.localScale = frameLocalScaleON;
 			
-		double frameOldWidthScaleON = frameHeightScale;
 		Vector3 frameLocalScaleXON = mainMenuButtonON.transform.localScale;
-		frameLocalScaleXON.x = (float)frameOldWidthScaleON;
+		frameLocalScaleXON.x = frameHeightScale;
 		mainMenuButtonON.transform.localScale = frameLocalScaleXON;
 			
-		double frameOldHeightScaleON2 = frameHeightScale;
 		Vector3 frameLocalScaleON2 = newGameButtonON.transform.localScale;
-		frameLocalScaleON2.y = (float)frameOldHeightScaleON2;
+		frameLocalScaleON2.y = frameHeightScale;
 		newGameButtonON.transform.localScale = frameLocalScaleON2;
 			
-		double frameOldWidthScaleON2 = frameHeightScale;
 		Vector3 frameLocalScaleXON2 = newGameButtonON.transform.localScale;
-		frameLocalScaleXON2.x = (float)frameOldWidthScaleON2;
+		frameLocalScaleXON2.x = frameHeightScale;
 		newGameButtonON.transform.localScale = frameLocalScaleXON2;
 			
-		double frameOldHeightScaleON3 = frameHeightScale;
 		Vector3 frameLocalScaleON3 = exitButtonON.transform.localScale;
-		frameLocalScaleON3.y = (float)frameOldHeightScaleON3;
+		frameLocalScaleON3.y = frameHeightScale;
 		exitButtonON.transform.localScale = frameLocalScaleON3;
 			
-		double frameOldWidthScaleON3 = frameHeightScale;
 		Vector3 frameLocalScaleXON3 = exitButtonON.transform.localScale;
-		frameLocalScaleXON3.x = (float)frameOldWidthScaleON3;
+		frameLocalScaleXON3.x = frameHeightScale;
 		exitButtonON.transform.localScale = frameLocalScaleXON3;
 
 		sprite = ((SpriteRenderer)upperMenuTab.GetComponent(typeof(SpriteRenderer))).sprite;
@@ -289,25 +256,21 @@ public class UpperMenu : MonoBehaviour
 		// ratio.
 		frameWidthScale = screenWidthGlobal/spriteWidthGlobal*tabScale;
 		
-		double tabScaleX = frameWidthScale;
 		Vector3 tabSX = upperMenuTab.transform.localScale;
-		tabSX.x = (float)tabScaleX;
+		tabSX.x = frameWidthScale;
 		upperMenuTab.transform.localScale = tabSX;
 		
-		double tabScaleY = frameWidthScale;
 		Vector3 tabSY = upperMenuTab.transform.localScale;
-		tabSY.y = (float)tabScaleY;
+		tabSY.y = frameWidthScale;
 		upperMenuTab.transform.localScale = tabSY;
 		
 		// The tab's x is 4% of the screen width in from the right edge.
-		double tabPosX = screenRightTop.x-screenWidthGlobal*0.04f;
 		Vector3 tabPX = upperMenuTab.transform.position;
-		tabPX.x = (float)tabPosX;
+		tabPX.x = screenRightTop.x-screenWidthGlobal*0.04f;
 		upperMenuTab.transform.position = tabPX;
 		
-		double tabPosY = screenRightTop.y-scorePartHeightGlobal;
 		Vector3 tabPY = upperMenuTab.transform.position;
-		tabPY.y = (float)tabPosY;
+		tabPY.y = screenRightTop.y-scorePartHeightGlobal;
 		upperMenuTab.transform.position = tabPY;
 		
 		// The closed resting height. The tap test compares against it exactly, so the slide must
@@ -421,17 +384,15 @@ public class UpperMenu : MonoBehaviour
 			// snaps to stopPosition instead of overshooting, and only then does the engine learn
 			// the menu is open.
 			if(transform.position.y-verticalChange<stopPosition){
-				double newTransPos = stopPosition;
 				Vector3 transformTranslation = transform.position;
-				transformTranslation.y = (float)newTransPos;
+				transformTranslation.y = stopPosition;
 				transform.position = transformTranslation;
 				openMenu = false;
 				ge.menuClosed = false;
 			}
 			else{
-				double newTransPos = transform.position.y-verticalChange;
 				Vector3 transformTranslation = transform.position;
-				transformTranslation.y = (float)newTransPos;
+				transformTranslation.y = transform.position.y-verticalChange;
 				transform.position = transformTranslation;
 			}
 		}
@@ -442,18 +403,16 @@ public class UpperMenu : MonoBehaviour
 			// comparison in the tap test true afterwards.
 			if(transform.position.y+verticalChange > screenRightTop.y-scorePartHeightGlobal)
 			{
-				double newTransPos = startPosition;
 				Vector3 transformTranslation = transform.position;
-				transformTranslation.y = (float)newTransPos;
+				transformTranslation.y = startPosition;
 				transform.position = transformTranslation;
 				closeMenu = false;
 				ge.menuClosed = true;
 			}
 			else
 			{
-				double newTransPos = transform.position.y+verticalChange;
 				Vector3 transformTranslation = transform.position;
-				transformTranslation.y = (float)newTransPos;
+				transformTranslation.y = transform.position.y+verticalChange;
 				transform.position = transformTranslation;
 			}
 		}
