@@ -104,7 +104,7 @@ public class Options : MonoBehaviour {
 		
 		// Game height in world units is the full height minus the ad strip, e.g. 10 units, 960 px
 		// tall with a 100 px strip gives about 8.96 units.
-		screenGameHeightGlobal	=	screenHeightGlobal * (((float)Screen.height-adPartHeightPx) / Screen.height);
+		screenGameHeightGlobal	=	screenHeightGlobal * ((Screen.height-adPartHeightPx) / Screen.height);
 		// This converts straight back to pixels, so it equals Screen.height minus adPartHeightPx.
 		screenGameHeightPx		=	screenGameHeightGlobal / screenHeightGlobal * Screen.height;
 		

@@ -592,7 +592,7 @@ public class SinglePlayer : MonoBehaviour
         // Random.value < 0.5 and 1 otherwise, while MyRandom(0, 2) gives 0 and 2 each about 25% of
         // the time and 1 about 50%. When upper < lower, as with a count of 0 giving (0, -1), the
         // result can be -1.
-        value = (int)Mathf.Round(Random.value*((float)upper-(float)lower) + (float)lower);
+        value = (int)Mathf.Round(Random.value*(upper-lower) + lower);
         return value;
     }
 
@@ -808,7 +808,7 @@ public class SinglePlayer : MonoBehaviour
     public void TimeDelay(float timeToWait) {
 
 
-        if (timer < (float) timeToWait) {
+        if (timer < timeToWait) {
             timer += Time.deltaTime;
         }
         else {
