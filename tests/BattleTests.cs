@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 6-11: the battle, played through the SinglePlayer level's builder and the host's commands.
+// The battle, played through the SinglePlayer level's builder and the host's commands.
 public class BattleTests
 {
     public static Play Battle(int size = 0, string colour = "red", int difficulty = 1)

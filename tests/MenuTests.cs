@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1-5: the start screen and the menu screens.
+// The start screen and the menu screens.
 public class MenuTests
 {
     [Fact]

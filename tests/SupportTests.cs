@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 12-15: the in-game menus, sounds and music, the screen layout helpers and the ads.
+// The in-game menus, sounds and music, the screen layout helpers and the ads.
 public class SupportTests
 {
     [Fact]
